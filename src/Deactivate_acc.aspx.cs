@@ -1,0 +1,31 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data;
+using System.Data.SqlClient;
+
+public partial class Deactivate_acc : System.Web.UI.Page
+{
+    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    protected void ButtonClicked(object sender, EventArgs e)
+    {
+        SqlConnection conn2 = new SqlConnection(connetionString);
+        conn2.Open();
+        SqlCommand cmd = new SqlCommand("Deactivate_Profile", conn2);
+        cmd.CommandType = CommandType.StoredProcedure;
+        cmd.Parameters.Add(new SqlParameter("@user_id",Session["ID"]));
+        cmd.ExecuteReader();
+        Response.Redirect("Welcome_Page.aspx");
+        conn2.Close();
+
+    }
+
+    protected void Button1Clicked(object sender, EventArgs e)
+    {
+
+        Response.Redirect("Home.aspx");
+    }
+
+   
+}

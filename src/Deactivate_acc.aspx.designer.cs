@@ -1,0 +1,7 @@
+public partial class Deactivate_acc
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.Button button1;
+    protected global::System.Web.UI.WebControls.Label Label1;
+    protected global::System.Web.UI.WebControls.Button button2;
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using System.Data;
+using System.Data.Sql;
+namespace Staff
+{
+    public partial class Testtttt : System.Web.UI.Page
+    {
+        int My_ID;
+        string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
+        string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            Session["ID"] = 13;//make session
+            if (!IsPostBack)
+            {
+
+
+
+                //FILL DDL
+
+                fill();
+
+            }
+
+
+            SqlConnection connection = new SqlConnection(connetionString);
+            connection.Open();
+            SqlCommand read1;
+            string read_cmd1;
+            string Content = "";
+            read_cmd1 = "select distinct u.email, u.first_name,u.middle_name,u.last_name from(((Content con inner join to_be_reviewed r on r.ID = con.ID) inner join Contributor c  on con.contributer_id = c.ID) inner join[User] u on c.ID = u.ID)";
+            read1 = new SqlCommand(read_cmd1, connection);
+            using (SqlDataReader readerr = read1.ExecuteReader())
+            {
+
+                TableRow Table_r = new TableRow();
+                TableCell Tbl_c = new TableCell();
+                Tbl_c.Text = "Email:  ";
+                TableCell Tbl_c1 = new TableCell();
+                Tbl_c1.Text = "First Name:  ";
+                TableCell Tbl_c2 = new TableCell();
+                Tbl_c2.Text = "Middle Name:  ";
+                TableCell Tbl_c3 = new TableCell();
+                Tbl_c3.Text = "Last Name:  ";
+
+                Table_r.Cells.Add(Tbl_c);
+                Table_r.Cells.Add(Tbl_c1);
+                Table_r.Cells.Add(Tbl_c2);
+                Table_r.Cells.Add(Tbl_c3);
+                ContributersTable.Rows.Add(Table_r);
+                while (readerr.Read())
+                {
+                    Content += "Content ID: " + readerr.GetValue(0) + "  ";
+                    TableRow Row = new TableRow();
+                    string s = "";
+                    for (int i = 0; i < readerr.FieldCount; i++)
+                    {
+                        if (i != 0)
+                        {
+                            s += "" + readerr.GetValue(i);
+                        }
+                        TableCell Cell = new TableCell();
+                        Cell.Text = readerr.GetValue(i) + " ";
+                        Row.Cells.Add(Cell);
+                    }
+
+                    ContributersTable.Rows.Add(Row);
+
+                }
+                readerr.Close();
+            }
+            connection.Close();
+
+        }
+
+        public void fill()
+        {
+            //to be reviewed
+            SqlConnection connection = new SqlConnection(connetionString);
+            connection.Open();
+            SqlCommand read1;
+            string read_cmd1;
+            string Content = "";
+            read_cmd1 = "select distinct u.email, u.first_name,u.middle_name,u.last_name from(((Content con inner join to_be_reviewed r on r.ID = con.ID) inner join Contributor c  on con.contributer_id = c.ID) inner join[User] u on c.ID = u.ID)";
+            read1 = new SqlCommand(read_cmd1, connection);
+            using (SqlDataReader readerr = read1.ExecuteReader())
+            {
+
+                while (readerr.Read())
+                {
+
+                    for (int i = 0; i < readerr.FieldCount; i++)
+                    {
+                        if (i == 0)
+                        {
+                            DDL.Items.Add("" + readerr.GetValue(i));
+                        }
+
+
+                    }
+
+                }
+                readerr.Close();
+            }
+            connection.Close();
+        }
+
+        public void Submit(object sender, System.EventArgs args)
+        {
+
+
+
+
+        }
+
+        public void Choose1(object sender, System.EventArgs args)
+        {
+            Session["Cont"] = DDL.SelectedValue.ToString();
+            Response.Write(Session["Cont"]);
+
+            Response.Redirect("ReviewCont.aspx");
+
+
+        }
+        
+        public void Redirect(object sender, System.EventArgs args)
+        {
+                  Response.Redirect("Profile.aspx");
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+
+namespace WebApplication1
+{
+    public partial class Create_Ads : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+        protected void button8_Click(object sender, EventArgs e)
+        {
+            string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
+            SqlConnection con = new SqlConnection(connectionString);
+            con.Open();
+            SqlCommand sc = new SqlCommand("Create_Ads", con);
+            sc.CommandType = System.Data.CommandType.StoredProcedure;
+            sc.Parameters.Add(new SqlParameter("@viewer_id", viewer_id.Text));
+            sc.Parameters.Add(new SqlParameter("@description", description.Text));
+            sc.Parameters.Add(new SqlParameter("@location", location.Text));
+            using (SqlDataReader reader = sc.ExecuteReader())
+            {
+            }
+            con.Close();
+        }
+    }
+}

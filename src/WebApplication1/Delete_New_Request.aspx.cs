@@ -1,0 +1,29 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+
+namespace WebApplication1
+{
+    public partial class Delete_New_Request : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+        protected void button5_Click(object sender, EventArgs e)
+        {
+            string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
+            SqlConnection con = new SqlConnection(connectionString);
+            con.Open();
+            SqlCommand sc = new SqlCommand("Delete_New_Request", con);
+            sc.CommandType = System.Data.CommandType.StoredProcedure;
+            sc.Parameters.Add(new SqlParameter("@request_id", request_id.Text));
+            using (SqlDataReader reader = sc.ExecuteReader())
+            {
+
+            }
+            con.Close();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+
+namespace WebApplication1
+{
+    public partial class Edit_Ad : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void Edit_Click(object sender, EventArgs e)
+        {
+            string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
+            SqlConnection con = new SqlConnection(connectionString);
+            con.Open();
+            SqlCommand sc = new SqlCommand("Edit_Ad", con);
+            sc.CommandType = System.Data.CommandType.StoredProcedure;
+            sc.Parameters.Add(new SqlParameter("@Ad_id", Ad_id.Text));
+            sc.Parameters.Add(new SqlParameter("@description", description.Text));
+            sc.Parameters.Add(new SqlParameter("@location", location.Text));
+            using (SqlDataReader reader = sc.ExecuteReader())
+            {
+
+            }
+            con.Close();
+        }
+    }
+}

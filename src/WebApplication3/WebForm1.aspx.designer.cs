@@ -1,0 +1,7 @@
+namespace WebApplication3
+{
+    public partial class WebForm1
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
