@@ -11,7 +11,7 @@ public partial class Cont_name : System.Web.UI.Page
     {
     }
 
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
 
     public void button3_Click(Object sender, EventArgs args)
     {

@@ -11,7 +11,7 @@ public partial class User_reg : System.Web.UI.Page
     {
     }
 
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
     public void buttonClicked(Object sender, EventArgs args)
     {
         string UserType= UserType_reg.Text;
@@ -140,7 +140,7 @@ public partial class User_reg : System.Web.UI.Page
             Session["ID"] = Id;
 
         conn2.Close();
-        Response.Redirect("home.aspx");
+        Response.Redirect("Home.aspx");
 
     }
 }

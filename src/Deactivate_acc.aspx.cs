@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 public partial class Deactivate_acc : System.Web.UI.Page
 {
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
     protected void ButtonClicked(object sender, EventArgs e)
     {
         SqlConnection conn2 = new SqlConnection(connetionString);

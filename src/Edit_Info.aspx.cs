@@ -12,7 +12,7 @@ public partial class Edit_info : System.Web.UI.Page
     {
     }
 
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
     public void ButtonClicked(object sender, EventArgs args)
     {
         string Email = email_reg.Text;
@@ -81,7 +81,7 @@ public partial class Edit_info : System.Web.UI.Page
         string BDate = BirthDate_reg.Text;
         SqlConnection conn2 = new SqlConnection(connetionString);
         conn2.Open();
-        SqlCommand cmd = new SqlCommand("update [user] set last_name=@value where id=@id", conn2);
+        SqlCommand cmd = new SqlCommand("update [user] set birth_date=@value where id=@id", conn2);
         cmd.Parameters.AddWithValue("@value", BDate);
         cmd.Parameters.AddWithValue("@id", Session["ID"]);
         Response.Write("Birth Date Updated/n"+ HttpUtility.HtmlEncode(BDate)); 

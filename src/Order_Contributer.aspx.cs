@@ -22,5 +22,5 @@ public partial class Order_Contributer : System.Web.UI.Page
         }
         con.Close();
     }
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
 }

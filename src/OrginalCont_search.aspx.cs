@@ -57,5 +57,5 @@ public partial class OrginalCont_search : System.Web.UI.Page
         }
     }
 
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
 }

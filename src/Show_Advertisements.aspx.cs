@@ -88,7 +88,7 @@ public partial class Show_Advertisements : System.Web.UI.Page
     {
 
         // The player stays hidden until a video is chosen through this handler.
-        videoo.Src = videos.SelectedValue;
+        videoo.Attributes["src"] = videos.SelectedValue;
         videoo.Visible = true;
 
     }

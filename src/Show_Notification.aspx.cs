@@ -194,7 +194,7 @@ public partial class Show_Notification : System.Web.UI.Page
 
     protected void SVideo_Click(object sender, EventArgs e)
     {
-        videoo.Src = videos.SelectedValue;
+        videoo.Attributes["src"] = videos.SelectedValue;
         videoo.Visible = true;
     }
 

@@ -14,5 +14,5 @@ public partial class Show_Notification
     protected global::System.Web.UI.WebControls.DropDownList videos;
     protected global::System.Web.UI.WebControls.Button SVideo;
     protected global::System.Web.UI.WebControls.Image image1;
-    protected global::System.Web.UI.HtmlControls.HtmlVideo videoo;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl videoo;
 }

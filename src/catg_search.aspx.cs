@@ -19,7 +19,7 @@ public partial class original : System.Web.UI.Page
     }
 
    
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
 
     protected void button3_Click(object sender, EventArgs e)
     {

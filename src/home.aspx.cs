@@ -40,7 +40,7 @@ public partial class home : System.Web.UI.Page
         Response.Redirect("Log_Off.aspx");
     }
 
-    string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+    string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
     public void SwitchComponent(Object sender, EventArgs args)
     {
   

@@ -13,7 +13,7 @@ namespace Staff
 {
     public partial class Contributers_requests : System.Web.UI.Page
     {
-        private string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        private string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         private String SuccessMessage = "window.onload=function(){ alert('Request Chosen successfuly');}";
         private String ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
         private int My_ID;

@@ -14,7 +14,7 @@ namespace Staff
 {
     public partial class CreateType : System.Web.UI.Page
     {
-        private string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        private string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         private int My_ID;
         private String SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         private String ErrorMessage = "window.onload=function(){ alert('Try again please!');}";

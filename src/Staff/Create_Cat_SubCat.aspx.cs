@@ -10,7 +10,7 @@ namespace Staff
     public partial class CreateCat_SubCat : System.Web.UI.Page
     {
         int My_ID;
-        string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
         protected void Page_Load(object sender, EventArgs e)

@@ -11,7 +11,7 @@ namespace Staff
     public partial class Delete_Comment : System.Web.UI.Page
     {
         int My_ID;
-        String connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        String connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         string Comment = "";
         string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";

@@ -13,7 +13,7 @@ namespace Staff
 {
     public partial class Profile : System.Web.UI.Page
     {
-        private string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        private string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         private int My_ID;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace Staff
 
                             tRow.Cells.Add(tr3);
                             tRow.Cells.Add(tr4);
-                            tRow.Cells.Add(tr3);
+                            tRow.Cells.Add(tr7);
                             tRow.Cells.Add(tr5);
                             tRow.Cells.Add(tr6);
                             tRow.Cells.Add(tr8);
@@ -269,7 +269,7 @@ namespace Staff
 
         public void redirect2(Object sender, EventArgs args)
         {
-            Response.Redirect("ReviewContent1.aspx");
+            Response.Redirect(Convert.ToBoolean(Session["CM"]) ? "filter.aspx" : "ReviewContent1.aspx");
         }
 
         public void redirect3(Object sender, EventArgs args)

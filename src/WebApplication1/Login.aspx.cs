@@ -6,9 +6,9 @@ using System.Data.SqlClient;
 namespace WebApplication1
 {
 
-    public partial class Logg : System.Web.UI.Page
+    public partial class Log_off : System.Web.UI.Page
     {
-        string connetionString = "Data Source=(localdb)\\MSSQLLocalDB; Database=IEgypt_17; Trusted_Connection=True;";
+        string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         protected void ButtonClicked(Object sender, EventArgs e)
         {
             Session["ID"] = null;
