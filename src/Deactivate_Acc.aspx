@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Deactivate_acc.aspx.cs" Inherits="Deactivate_acc" %>
+
+<!DOCTYPE html>
+
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <div>
+            <asp:Button ID="button1" runat="server" Text="Deactivate" OnClick="ButtonClicked" />
+        </div>
+        <div>
+            <asp:Label ID="Label1" runat="server" Text="Deactivate your account, or go back home:"></asp:Label>
+        </div>
+        <div>
+            <asp:Button ID="button2" runat="server" Text="Home" OnClick="Button1Clicked" />
+        </div>
+    </form>
+</body>
+</html>
