@@ -8,7 +8,7 @@ public class WelcomeTests
     public void WelcomePageLeadsToLoginAndRegistration()
     {
         var b = new Browser().Get("Welcome_Page.aspx");
-        Assert.EndsWith("/Login_User.aspx", b.Click("button1").Url);
-        Assert.EndsWith("/User_reg.aspx", b.Get("Welcome_Page").Click("button2").Url);
+        Assert.EndsWith("/Login_User.aspx", b.Click("button").Url);
+        Assert.EndsWith("/User_reg.aspx", b.Get("Welcome_Page").Click("button1").Url);
     }
 }
