@@ -34,6 +34,7 @@
 
             <h4><strong>Choose Viewer email:</strong></h4>
             <asp:DropDownList ID="Viewer_Email" runat="server" OnSelectedIndexChanged="Show_info" AutoPostBack="True">
+                <asp:ListItem Text="choose a viewer" Value="" />
             </asp:DropDownList>
 
             <h4><strong>Choose request information:</strong></h4>

@@ -1,0 +1,172 @@
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The viewer's jobs. Their pages show nothing themselves, so each test looks where the result
+/// shows: a contributor's notifications and requests, a staff member's pages, the content search,
+/// the advertisements.
+/// </summary>
+public class ViewerTests
+{
+    const string Written = "2026-01-02 10:00:00";
+
+    [Fact]
+    public void CreatedEventReachesAContributorsNotifications()
+    {
+        var contributor = Site.User("contributor", out _);
+        var viewer = Site.User("viewer", out string email);
+        string description = Site.NewName("party");
+        viewer.Get("viewer_create_event.aspx").Click("button2", ("City", "Cairo"), ("event_date_time", "2026-03-04 20:00:00"),
+            ("description", description), ("entartainer", "Band"), ("viewer_id", Site.Id(email) + ""), ("location", "Hall"));
+        Assert.Matches(description + "   \\|</td><td>Hall   \\|</td><td>Cairo", contributor.Get("Show_Notification.aspx").Click("Button2").Html);
+    }
+
+    [Fact]
+    public void ExistingRequestCountsInMostOrderedContent()
+    {
+        string id = Site.AcceptedContent(out _, out _, out _);
+        var viewer = Site.User("viewer", out string email);
+        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id));
+        Assert.Contains("<td>" + id + "</td><td>1</td>", Site.User("reviewer", out _).Get("Profile.aspx").Click("Button1").Html);
+    }
+
+    [Fact]
+    public void NewRequestReachesTheNamedContributor()
+    {
+        var contributor = Site.User("contributor", out string email);
+        string information = NewRequest(email, out _);
+        Assert.Contains(information, contributor.Get("Receive_New_Requests.aspx").Html);
+    }
+
+    [Fact]
+    public void DeletedNewRequestIsGoneAndTheOtherStays()
+    {
+        var contributor = Site.User("contributor", out string email);
+        string gone = NewRequest(email, out var viewer), kept = NewRequest(email, out _);
+        string id = contributor.Get("Receive_New_Requests.aspx").Option("drop", gone);
+        viewer.Get("Delete_New_Request.aspx").Click("button5", ("request_id", id));
+        string html = contributor.Get("Receive_New_Requests.aspx").Html;
+        Assert.Contains(kept, html);
+        Assert.DoesNotContain(gone, html);
+    }
+
+    [Fact]
+    public void RatingShowsOnTheOriginalContent()
+    {
+        string id = Site.AcceptedContent(out var contributor, out _, out string link);
+        foreach (string rating in new[] { "4", "5" })
+        {
+            var viewer = Site.User("viewer", out string email);
+            viewer.Get("Rating_Original_Content.aspx").Click("button7", ("original_content_id", id), ("rating_value", rating), ("viewer_id", Site.Id(email) + ""));
+        }
+        Assert.Matches(link + "</td>(<td>[^<]*</td>)*<td>4\\.50</td>", contributor.Get("OriginalCont_search.aspx").Click("button2").Html.Replace("\n", "").Replace("\t", ""));
+    }
+
+    [Fact]
+    public void WrittenCommentShowsToStaff()
+    {
+        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        var viewer = Site.User("viewer", out string email);
+        string text = Comment(viewer, email, id, Written);
+        Assert.Contains(">" + text + "<", Comments(contributor, email));
+    }
+
+    [Fact]
+    public void EditedCommentShowsItsNewText()
+    {
+        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        var viewer = Site.User("viewer", out string email);
+        string old = Comment(viewer, email, id, Written), text = Site.NewName("edited");
+        viewer.Get("Edit_Comment.aspx").Click("Edit2", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
+            ("original_content_id", id), ("last_written_time", Written), ("updated_written_time", "2026-01-03 11:00:00"));
+        string html = Comments(contributor, email);
+        Assert.Contains(">" + text + "<", html);
+        Assert.DoesNotContain(old, html);
+    }
+
+    [Fact]
+    public void DeletedCommentIsGoneAndTheOtherStays()
+    {
+        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        var viewer = Site.User("viewer", out string email);
+        string gone = Comment(viewer, email, id, Written), kept = Comment(viewer, email, id, "2026-01-02 11:00:00");
+        viewer.Get("Delete_Commentt.aspx").Click("Delete2", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id), ("written_time", Written));
+        string html = Comments(contributor, email);
+        Assert.Contains(">" + kept + "<", html);
+        Assert.DoesNotContain(gone, html);
+    }
+
+    [Fact]
+    public void CreatedAdShows()
+    {
+        Assert.Contains(Row(out string description, out string location), Advertise(description, location).Html);
+    }
+
+    [Fact]
+    public void EditedAdShowsItsNewDescriptionAndLocation()
+    {
+        Row(out string description, out string location);
+        var viewer = Advertise(description, location);
+        string id = viewer.Option("DropEvents", description), row = Row(out string newDescription, out string newLocation);
+        viewer.Get("Edit_Ad.aspx").Click("Edit", ("Ad_id", id), ("description", newDescription), ("location", newLocation));
+        string html = viewer.Get("Show_Advertisements.aspx").Click("Show").Html;
+        Assert.Contains(row, html);
+        Assert.DoesNotContain(description, html);
+    }
+
+    [Fact]
+    public void DeletedAdIsGoneAndTheOthersStay()
+    {
+        Row(out string description, out string location);
+        var viewer = Advertise(description, location);
+        string id = viewer.Option("DropEvents", description), row = Row(out string other, out string otherLocation);
+        viewer.Get("Delete_Ads.aspx").Click("Delete", ("Ad_id", id));
+        string html = Advertise(other, otherLocation).Html;
+        Assert.Contains(row, html);
+        Assert.DoesNotContain(description, html);
+    }
+
+    /// <summary>A new viewer asks the contributor for new content; returns the request's information.</summary>
+    static string NewRequest(string contributorEmail, out Browser viewer)
+    {
+        viewer = Site.User("viewer", out string email);
+        string information = Site.NewName("wish");
+        viewer.Get("Apply_New_Request.aspx").Click("button4", ("information", information),
+            ("contributor_id", Site.Id(contributorEmail) + ""), ("viewer_id", Site.Id(email) + ""));
+        return information;
+    }
+
+    /// <summary>The viewer writes a new comment on the content at the time given; returns its text.</summary>
+    static string Comment(Browser viewer, string email, string id, string time)
+    {
+        string text = Site.NewName("comment");
+        viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
+            ("original_content_id", id), ("written_time", time));
+        return text;
+    }
+
+    /// <summary>Delete_Comment.aspx as a staff member sees it with the contributor and the viewer chosen.</summary>
+    static string Comments(string contributorEmail, string viewerEmail)
+    {
+        var staff = Site.User("content manager", out _).Get("Delete_Comment.aspx");
+        staff.Click("button1", ("Contributer_Email", contributorEmail)).Click("button2");
+        return staff.Click("button4", ("Comment_Viewer", staff.Option("Comment_Viewer", viewerEmail))).Html;
+    }
+
+    /// <summary>A new description and location, and the table row of Show_Advertisements.aspx that shows them.</summary>
+    static string Row(out string description, out string location)
+    {
+        description = Site.NewName("ad");
+        location = Site.NewName("at");
+        return "<td>" + description + "</td><td>" + location + "</td>";
+    }
+
+    /// <summary>A new viewer creates the advertisement; returns Show_Advertisements.aspx with the advertisements shown.</summary>
+    static Browser Advertise(string description, string location)
+    {
+        var viewer = Site.User("viewer", out string email);
+        viewer.Get("Create_Ads.aspx").Click("button8", ("viewer_id", Site.Id(email) + ""), ("description", description), ("location", location));
+        return viewer.Get("Show_Advertisements.aspx").Click("Show");
+    }
+}
