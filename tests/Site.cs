@@ -81,10 +81,10 @@ public static class Site
     }
 
     /// <summary>A new contributor with one piece of content that a reviewer and a content manager accepted; returns its id.</summary>
-    public static string AcceptedContent(out Browser contributor, out string email, out string link)
+    public static string AcceptedContent(out Browser contributor, out string email, out string link, params (string, string)[] fields)
     {
         var kinds = Kinds();
-        contributor = User("contributor", out email);
+        contributor = User("contributor", out email, fields);
         link = NewName("http://x/");
         Upload(contributor, kinds, link);
         string id = contributor.Get("Delete_My_Content.aspx").Option("drop", link);

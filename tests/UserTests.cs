@@ -20,12 +20,18 @@ public class UserTests
     }
 
     [Fact]
-    public void WrongPasswordAndDeactivatedAccountGetTheLoginAlert()
+    public void WrongPasswordGetsTheLoginAlert()
     {
         Site.Register("viewer", out string email);
-        Assert.Contains("alert('Invalid inputs", Site.Login(email, "wrong").Html);
+        var b = Site.Login(email, "wrong");
+        Assert.EndsWith("/Login_User.aspx", b.Url);
+        Assert.Contains("alert('Invalid inputs", b.Html);
+    }
 
-        var b = Site.Login(email).Get("Deactivate_Acc.aspx").Click("button1");
+    [Fact]
+    public void DeactivatedAccountCannotLogIn()
+    {
+        var b = Site.User("viewer", out string email).Get("Deactivate_Acc.aspx").Click("button1");
         Assert.EndsWith("/Welcome_Page.aspx", b.Url);
         Assert.Contains("alert('Invalid inputs", Site.Login(email).Html);
     }
@@ -51,29 +57,43 @@ public class UserTests
     }
 
     [Fact]
-    public void SearchesShowAcceptedContent()
+    public void SearchByTypeAndCategoryShowsAcceptedContent()
     {
         var kinds = Site.Kinds();
-        string first = Site.NewName("First");
-        var contributor = Site.User("contributor", out string email, ("FirstName_reg", first));
+        var contributor = Site.User("contributor", out string email);
         string link = Site.NewName("http://x/");
         Site.Upload(contributor, kinds, link);
         Site.Review(email);
         Site.Filter(email);
-
         Assert.Contains(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", kinds.type), ("Category_name", kinds.category)).Html);
-        Assert.Contains(link, contributor.Get("OriginalCont_search.aspx").Click("button2", ("contributor_reg", first + " Marie Lee")).Html);
-        Assert.Contains(link, contributor.Get("OriginalCont_search.aspx").Click("button2").Html);
+        Assert.DoesNotContain(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", Site.Kinds().type)).Html);
     }
 
     [Fact]
-    public void ContributorsAreFoundByNameAndListedByExperience()
+    public void OriginalContentOfAllOrOfOneContributor()
     {
         string first = Site.NewName("First");
-        var b = Site.User("contributor", out string junior, ("FirstName_reg", first), ("yearsexperience_reg", "40"));
-        Site.Register("contributor", out string senior, ("yearsexperience_reg", "41"));
+        Site.AcceptedContent(out Browser b, out _, out string link, ("FirstName_reg", first));
+        Site.AcceptedContent(out _, out _, out string other);
+        string mine = b.Get("OriginalCont_search.aspx").Click("button2", ("contributor_reg", first + " Marie Lee")).Html;
+        Assert.Contains(link, mine);
+        Assert.DoesNotContain(other, mine);
+        Assert.Contains(other, b.Get("OriginalCont_search.aspx").Click("button2").Html);
+    }
 
-        Assert.Contains(junior, b.Get("Cont_name.aspx").Click("button3", ("FullName", first)).Html);
+    [Fact]
+    public void ContributorsAreFoundByName()
+    {
+        string first = Site.NewName("First");
+        var b = Site.User("contributor", out string email, ("FirstName_reg", first));
+        Assert.Contains(email, b.Get("Cont_name.aspx").Click("button3", ("FullName", first)).Html);
+    }
+
+    [Fact]
+    public void ContributorsAreListedByExperience()
+    {
+        var b = Site.User("contributor", out string junior, ("yearsexperience_reg", "40"));
+        Site.Register("contributor", out string senior, ("yearsexperience_reg", "41"));
         string order = b.Get("Order_Contributer.aspx").Html;
         Assert.True(order.IndexOf(senior) < order.IndexOf(junior) && order.IndexOf(senior) > 0);
     }
