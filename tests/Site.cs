@@ -81,9 +81,10 @@ public static class Site
     }
 
     /// <summary>A new contributor with one piece of content that a reviewer and a content manager accepted; returns its id.</summary>
-    public static string AcceptedContent(out Browser contributor, out string email, out string link, params (string, string)[] fields)
+    public static string AcceptedContent(out Browser contributor, out string email, out string link,
+        out (string type, string category, string sub) kinds, params (string, string)[] fields)
     {
-        var kinds = Kinds();
+        kinds = Kinds();
         contributor = User("contributor", out email, fields);
         link = NewName("http://x/");
         Upload(contributor, kinds, link);

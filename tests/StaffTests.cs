@@ -10,8 +10,7 @@ public class StaffTests
     [Fact]
     public void ProfileShowsDetailsNotificationsAndRequestStatistics()
     {
-        string content = Site.AcceptedContent(out _, out _, out _);
-        string category = (string)Site.Scalar("select category_type from Content where ID = @id", ("@id", content));
+        string content = Site.AcceptedContent(out _, out _, out _, out var kinds);
         var staff = Site.User("reviewer", out string email);
         string place = Site.NewName("place"), what = Site.NewName("event");
         var viewer = Site.User("viewer", out string viewerEmail, ("WorkingPlaceName_reg", place));
@@ -24,7 +23,7 @@ public class StaffTests
         Assert.Contains("<td>Email: " + email + "</td>", profile.Html);
         Assert.Matches(Row(",  " + what), profile.Click("Notification_Button").Html);
         Assert.Matches(Row(content, "1"), profile.Click("Button1").Html);
-        Assert.Matches(Row(place, category, "1"), profile.Click("button2").Html);
+        Assert.Matches(Row(place, kinds.category, "1"), profile.Click("button2").Html);
         Assert.EndsWith("/ReviewContent1.aspx", profile.Click("button4").Url);
         Assert.EndsWith("/filter.aspx", Site.User("content manager", out _).Click("Switch").Click("button4").Url);
     }
@@ -70,7 +69,7 @@ public class StaffTests
     [Fact]
     public void DeletedCommentIsNoLongerListed()
     {
-        string content = Site.AcceptedContent(out _, out string email, out _);
+        string content = Site.AcceptedContent(out _, out string email, out _, out _);
         var viewer = Site.User("viewer", out string viewerEmail);
         string gone = Site.NewName("gone"), kept = Site.NewName("kept");
         foreach (var (text, time) in new[] { (gone, "2030-01-01 10:00:00"), (kept, "2030-01-01 11:00:00") })

@@ -59,12 +59,7 @@ public class UserTests
     [Fact]
     public void SearchByTypeAndCategoryShowsAcceptedContent()
     {
-        var kinds = Site.Kinds();
-        var contributor = Site.User("contributor", out string email);
-        string link = Site.NewName("http://x/");
-        Site.Upload(contributor, kinds, link);
-        Site.Review(email);
-        Site.Filter(email);
+        Site.AcceptedContent(out Browser contributor, out _, out string link, out var kinds);
         Assert.Contains(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", kinds.type), ("Category_name", kinds.category)).Html);
         Assert.DoesNotContain(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", Site.Kinds().type)).Html);
     }
@@ -73,8 +68,8 @@ public class UserTests
     public void OriginalContentOfAllOrOfOneContributor()
     {
         string first = Site.NewName("First");
-        Site.AcceptedContent(out Browser b, out _, out string link, ("FirstName_reg", first));
-        Site.AcceptedContent(out _, out _, out string other);
+        Site.AcceptedContent(out Browser b, out _, out string link, out _, ("FirstName_reg", first));
+        Site.AcceptedContent(out _, out _, out string other, out _);
         string mine = b.Get("OriginalCont_search.aspx").Click("button2", ("contributor_reg", first + " Marie Lee")).Html;
         Assert.Contains(link, mine);
         Assert.DoesNotContain(other, mine);

@@ -25,7 +25,7 @@ public class ViewerTests
     [Fact]
     public void ExistingRequestCountsInMostOrderedContent()
     {
-        string id = Site.AcceptedContent(out _, out _, out _);
+        string id = Site.AcceptedContent(out _, out _, out _, out _);
         var viewer = Site.User("viewer", out string email);
         viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id));
         Assert.Contains("<td>" + id + "</td><td>1</td>", Site.User("reviewer", out _).Get("Profile.aspx").Click("Button1").Html);
@@ -54,7 +54,7 @@ public class ViewerTests
     [Fact]
     public void RatingShowsOnTheOriginalContent()
     {
-        string id = Site.AcceptedContent(out var contributor, out _, out string link);
+        string id = Site.AcceptedContent(out var contributor, out _, out string link, out _);
         foreach (string rating in new[] { "4", "5" })
         {
             var viewer = Site.User("viewer", out string email);
@@ -66,7 +66,7 @@ public class ViewerTests
     [Fact]
     public void WrittenCommentShowsToStaff()
     {
-        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
         string text = Comment(viewer, email, id, Written);
         Assert.Contains(">" + text + "<", Comments(contributor, email));
@@ -75,7 +75,7 @@ public class ViewerTests
     [Fact]
     public void EditedCommentShowsItsNewText()
     {
-        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
         string old = Comment(viewer, email, id, Written), text = Site.NewName("edited");
         viewer.Get("Edit_Comment.aspx").Click("Edit2", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
@@ -88,7 +88,7 @@ public class ViewerTests
     [Fact]
     public void DeletedCommentIsGoneAndTheOtherStays()
     {
-        string id = Site.AcceptedContent(out _, out string contributor, out _);
+        string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
         string gone = Comment(viewer, email, id, Written), kept = Comment(viewer, email, id, "2026-01-02 11:00:00");
         viewer.Get("Delete_Commentt.aspx").Click("Delete2", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id), ("written_time", Written));
