@@ -48,7 +48,6 @@ CREATE TABLE Notification_Object (ID INT AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE Announcement (
   ID INT AUTO_INCREMENT PRIMARY KEY,
   sent_at DATETIME NOT NULL,
-  seen_at DATETIME,
   notified_person_id INT NOT NULL REFERENCES User (ID),
   notification_object_id INT NOT NULL REFERENCES Notification_Object (ID) ON DELETE CASCADE
 );
@@ -356,10 +355,12 @@ BEGIN
   END IF;
 END//
 
+-- pending: not answered yet, or accepted and still without its new content
 CREATE PROCEDURE Receive_New_Requests(contributor_id INT, request_id INT)
 BEGIN
   SELECT r.* FROM New_Request r
-  WHERE r.contributer_id = contributor_id AND r.accept_status IS NULL AND (request_id IS NULL OR r.ID = request_id);
+  WHERE r.contributer_id = contributor_id AND (request_id IS NULL OR r.ID = request_id)
+    AND (r.accept_status IS NULL OR r.accept_status = 1 AND NOT EXISTS (SELECT 1 FROM New_Content c WHERE c.new_request_id = r.ID));
 END//
 
 -- accept_status: 1 accepts, NULL rejects

@@ -98,6 +98,7 @@ public partial class Show_Advertisements : System.Web.UI.Page
     /// </summary>
     protected void media_Click(object sender, EventArgs e)
     {
+        images.Items.Clear(); videos.Items.Clear();
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();
         SqlCommand command = new SqlCommand("select link from Ads_Photo_Link where advertisement_id = @advertisement_id", con);

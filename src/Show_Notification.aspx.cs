@@ -200,6 +200,7 @@ public partial class Show_Notification : System.Web.UI.Page
 
     protected void media_Click(object sender, EventArgs e)
     {
+        images.Items.Clear(); videos.Items.Clear();
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();
         SqlCommand sc = new SqlCommand("select link from Event_Photos_Link L inner join Event E on L.event_id=E.ID and E.notification_object_id = @notification_object_id", con);

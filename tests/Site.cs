@@ -94,6 +94,39 @@ public static class Site
         return id;
     }
 
+    /// <summary>A new viewer asks the contributor (none for a null email) for new content; returns the request's information.</summary>
+    public static string NewRequest(string contributorEmail, out Browser viewer, out string viewerEmail)
+    {
+        viewer = User("viewer", out viewerEmail);
+        string information = NewName("wish");
+        viewer.Get("Apply_New_Request.aspx").Click("button4", ("information", information),
+            ("contributor_id", contributorEmail == null ? "" : Id(contributorEmail) + ""), ("viewer_id", Id(viewerEmail) + ""));
+        return information;
+    }
+
+    /// <summary>The viewer creates an event with the description given.</summary>
+    public static void CreateEvent(Browser viewer, string email, string description)
+    {
+        viewer.Get("viewer_create_event.aspx").Click("button2", ("City", "Cairo"), ("event_date_time", "2030-01-02 20:00:00"),
+            ("description", description), ("entartainer", "Band"), ("viewer_id", Id(email) + ""), ("location", "Hall"));
+    }
+
+    /// <summary>The viewer writes a new comment on the content at the time given; returns its text.</summary>
+    public static string Comment(Browser viewer, string email, string id, string time)
+    {
+        string text = NewName("comment");
+        viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text), ("viewer_id", Id(email) + ""),
+            ("original_content_id", id), ("written_time", time));
+        return text;
+    }
+
+    /// <summary>Chooses the contributor and the viewer on Delete_Comment.aspx, where the staff member is; returns it with the viewer's comments listed.</summary>
+    public static Browser Comments(Browser staff, string contributorEmail, string viewerEmail)
+    {
+        staff.Click("button1", ("Contributer_Email", staff.Option("Contributer_Email", contributorEmail))).Click("button2");
+        return staff.Click("button4", ("Comment_Viewer", staff.Option("Comment_Viewer", viewerEmail)));
+    }
+
     public static int Id(string email)
     {
         return Convert.ToInt32(Scalar("select ID from user where email = @email", ("@email", email)));

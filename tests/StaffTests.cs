@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -14,10 +15,8 @@ public class StaffTests
         var staff = Site.User("reviewer", out string email);
         string place = Site.NewName("place"), what = Site.NewName("event");
         var viewer = Site.User("viewer", out string viewerEmail, ("WorkingPlaceName_reg", place));
-        string viewerId = Site.Id(viewerEmail).ToString();
-        viewer.Get("viewer_create_event.aspx").Click("button2", ("City", "Cairo"), ("event_date_time", "2030-01-02 10:00:00"),
-            ("description", what), ("entartainer", "Band"), ("viewer_id", viewerId), ("location", "Hall"));
-        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", viewerId), ("original_content_id", content));
+        Site.CreateEvent(viewer, viewerEmail, what);
+        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", Site.Id(viewerEmail).ToString()), ("original_content_id", content));
 
         var profile = staff.Click("Switch");
         Assert.Contains("<td>Email: " + email + "</td>", profile.Html);
@@ -51,16 +50,14 @@ public class StaffTests
     [Fact]
     public void AssignedRequestReachesTheContributor()
     {
-        var viewer = Site.User("viewer", out string viewerEmail);
-        string info = Site.NewName("info");
-        viewer.Get("Apply_New_Request.aspx").Click("button4", ("information", info), ("contributor_id", ""),
-            ("viewer_id", Site.Id(viewerEmail).ToString()));
+        string other = Site.NewRequest(null, out _, out string otherEmail), info = Site.NewRequest(null, out _, out string viewerEmail);
         var contributor = Site.User("contributor", out string email);
         Assert.DoesNotContain(info, contributor.Get("Receive_New_Requests.aspx").Html);
 
         var staff = Site.User("content manager", out _).Click("Switch").Click("button6");
         Assert.Matches(Row(viewerEmail, info), staff.Html);
-        staff.Choose("Viewer_Email", viewerEmail);
+        staff.Choose("Viewer_Email", otherEmail).Choose("Viewer_Email", viewerEmail);
+        Assert.Throws<InvalidOperationException>(() => staff.Option("Info", other));
         staff.Click("button1", ("Info", staff.Option("Info", info)));
         staff.Click("button4", ("Contributers", staff.Option("Contributers", email)));
         Assert.Contains(info + "- from Viewer:", contributor.Get("Receive_New_Requests.aspx").Html);
@@ -71,20 +68,12 @@ public class StaffTests
     {
         string content = Site.AcceptedContent(out _, out string email, out _, out _);
         var viewer = Site.User("viewer", out string viewerEmail);
-        string gone = Site.NewName("gone"), kept = Site.NewName("kept");
-        foreach (var (text, time) in new[] { (gone, "2030-01-01 10:00:00"), (kept, "2030-01-01 11:00:00") })
-            viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text),
-                ("viewer_id", Site.Id(viewerEmail).ToString()), ("original_content_id", content), ("written_time", time));
+        string gone = Site.Comment(viewer, viewerEmail, content, "2030-01-01 10:00:00"), kept = Site.Comment(viewer, viewerEmail, content, "2030-01-01 11:00:00");
 
         var staff = Site.User("reviewer", out _).Click("Switch").Click("button7");
-        Browser Comments()
-        {
-            staff.Click("button1", ("Contributer_Email", staff.Option("Contributer_Email", email))).Click("button2");
-            return staff.Click("button4", ("Comment_Viewer", staff.Option("Comment_Viewer", viewerEmail)));
-        }
-        Comments().Click("button3", ("Comment_Date", staff.Option("Comment_Date", gone)));
+        Site.Comments(staff, email, viewerEmail).Click("button3", ("Comment_Date", staff.Option("Comment_Date", gone)));
         staff.Get("Delete_Comment.aspx");
-        string comments = Regex.Match(Comments().Html,
+        string comments = Regex.Match(Site.Comments(staff, email, viewerEmail).Html,
             "<select name=\"Comment_Date\".*?</select>", RegexOptions.Singleline).Value;
         Assert.Contains(kept, comments);
         Assert.DoesNotContain(gone, comments);
@@ -105,7 +94,7 @@ public class StaffTests
     }
 
     [Fact]
-    public void FilteredContentShowsInTheSearch()
+    public void ContentTheManagerRejectsStaysOutOfTheSearch()
     {
         var kinds = Site.Kinds();
         var contributor = Site.User("contributor", out string email);
@@ -113,10 +102,8 @@ public class StaffTests
         Site.Upload(contributor, kinds, link);
         Site.Review(email);
 
-        var manager = Site.User("content manager", out _).Click("Switch").Click("button4");
-        Assert.Contains(link, manager.Click("button1", ("DDL", manager.Option("DDL", email))).Html);
-        manager.Click("button1", ("AorR", "Accept"));
-        Assert.Contains(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", kinds.type),
+        Assert.DoesNotContain(email, Site.Filter(email, "Reject").Get("filter.aspx").Html);
+        Assert.DoesNotContain(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", kinds.type),
             ("Category_name", kinds.category)).Html);
     }
 

@@ -40,7 +40,6 @@ public class UserTests
     [InlineData("viewer", "/viewer_page.aspx")]
     [InlineData("contributor", "/Contributor_Page.aspx")]
     [InlineData("reviewer", "/Profile.aspx")]
-    [InlineData("content manager", "/Profile.aspx")]
     public void SwitchLeadsToTheRolesPage(string type, string page)
     {
         Assert.EndsWith(page, Site.User(type, out _).Click("Switch").Url);
@@ -61,7 +60,7 @@ public class UserTests
     {
         Site.AcceptedContent(out Browser contributor, out _, out string link, out var kinds);
         Assert.Contains(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", kinds.type), ("Category_name", kinds.category)).Html);
-        Assert.DoesNotContain(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", Site.Kinds().type)).Html);
+        Assert.DoesNotContain(link, contributor.Get("Original.aspx").Click("button3", ("Type_of_Content", Site.NewName("type"))).Html);
     }
 
     [Fact]

@@ -17,8 +17,7 @@ public class ViewerTests
         var contributor = Site.User("contributor", out _);
         var viewer = Site.User("viewer", out string email);
         string description = Site.NewName("party");
-        viewer.Get("viewer_create_event.aspx").Click("button2", ("City", "Cairo"), ("event_date_time", "2026-03-04 20:00:00"),
-            ("description", description), ("entartainer", "Band"), ("viewer_id", Site.Id(email) + ""), ("location", "Hall"));
+        Site.CreateEvent(viewer, email, description);
         Assert.Matches(description + "   \\|</td><td>Hall   \\|</td><td>Cairo", contributor.Get("Show_Notification.aspx").Click("Button2").Html);
     }
 
@@ -35,7 +34,7 @@ public class ViewerTests
     public void NewRequestReachesTheNamedContributor()
     {
         var contributor = Site.User("contributor", out string email);
-        string information = NewRequest(email, out _);
+        string information = Site.NewRequest(email, out _, out _);
         Assert.Contains(information, contributor.Get("Receive_New_Requests.aspx").Html);
     }
 
@@ -43,7 +42,7 @@ public class ViewerTests
     public void DeletedNewRequestIsGoneAndTheOtherStays()
     {
         var contributor = Site.User("contributor", out string email);
-        string gone = NewRequest(email, out var viewer), kept = NewRequest(email, out _);
+        string gone = Site.NewRequest(email, out var viewer, out _), kept = Site.NewRequest(email, out _, out _);
         string id = contributor.Get("Receive_New_Requests.aspx").Option("drop", gone);
         viewer.Get("Delete_New_Request.aspx").Click("button5", ("request_id", id));
         string html = contributor.Get("Receive_New_Requests.aspx").Html;
@@ -68,7 +67,7 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string text = Comment(viewer, email, id, Written);
+        string text = Site.Comment(viewer, email, id, Written);
         Assert.Contains(">" + text + "<", Comments(contributor, email));
     }
 
@@ -77,7 +76,7 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string old = Comment(viewer, email, id, Written), text = Site.NewName("edited");
+        string old = Site.Comment(viewer, email, id, Written), text = Site.NewName("edited");
         viewer.Get("Edit_Comment.aspx").Click("Edit2", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
             ("original_content_id", id), ("last_written_time", Written), ("updated_written_time", "2026-01-03 11:00:00"));
         string html = Comments(contributor, email);
@@ -90,7 +89,7 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string gone = Comment(viewer, email, id, Written), kept = Comment(viewer, email, id, "2026-01-02 11:00:00");
+        string gone = Site.Comment(viewer, email, id, Written), kept = Site.Comment(viewer, email, id, "2026-01-02 11:00:00");
         viewer.Get("Delete_Commentt.aspx").Click("Delete2", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id), ("written_time", Written));
         string html = Comments(contributor, email);
         Assert.Contains(">" + kept + "<", html);
@@ -127,31 +126,10 @@ public class ViewerTests
         Assert.DoesNotContain(description, html);
     }
 
-    /// <summary>A new viewer asks the contributor for new content; returns the request's information.</summary>
-    static string NewRequest(string contributorEmail, out Browser viewer)
-    {
-        viewer = Site.User("viewer", out string email);
-        string information = Site.NewName("wish");
-        viewer.Get("Apply_New_Request.aspx").Click("button4", ("information", information),
-            ("contributor_id", Site.Id(contributorEmail) + ""), ("viewer_id", Site.Id(email) + ""));
-        return information;
-    }
-
-    /// <summary>The viewer writes a new comment on the content at the time given; returns its text.</summary>
-    static string Comment(Browser viewer, string email, string id, string time)
-    {
-        string text = Site.NewName("comment");
-        viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
-            ("original_content_id", id), ("written_time", time));
-        return text;
-    }
-
     /// <summary>Delete_Comment.aspx as a staff member sees it with the contributor and the viewer chosen.</summary>
     static string Comments(string contributorEmail, string viewerEmail)
     {
-        var staff = Site.User("content manager", out _).Get("Delete_Comment.aspx");
-        staff.Click("button1", ("Contributer_Email", contributorEmail)).Click("button2");
-        return staff.Click("button4", ("Comment_Viewer", staff.Option("Comment_Viewer", viewerEmail))).Html;
+        return Site.Comments(Site.User("content manager", out _).Get("Delete_Comment.aspx"), contributorEmail, viewerEmail).Html;
     }
 
     /// <summary>A new description and location, and the table row of Show_Advertisements.aspx that shows them.</summary>

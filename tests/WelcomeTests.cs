@@ -9,6 +9,6 @@ public class WelcomeTests
     {
         var b = new Browser().Get("Welcome_Page.aspx");
         Assert.EndsWith("/Login_User.aspx", b.Click("button").Url);
-        Assert.EndsWith("/User_reg.aspx", b.Get("Welcome_Page").Click("button1").Url);
+        Assert.EndsWith("/User_reg.aspx", b.Get("Welcome_Page.aspx").Click("button1").Url);
     }
 }

@@ -222,6 +222,7 @@ namespace Staff
             query = "select u.email,information from New_Request r inner join [user] u on r.viewer_id=u.ID where email = @email and specified=0";
             cmd = new SqlCommand(query, con);
             cmd.Parameters.Add(new SqlParameter("@email", Viewer_Email.SelectedValue));
+            Info.Items.Clear();
 
             using (SqlDataReader reader = cmd.ExecuteReader())
             {

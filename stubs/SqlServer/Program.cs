@@ -2,13 +2,13 @@
 // It listens for TDS 7.4 (what System.Data.SqlClient speaks) on 127.0.0.1 and hands every statement
 // to MariaDB through MySqlConnector: one MariaDB connection per TDS connection, a thread for each.
 // It is not SQL Server: it rewrites only the two T-SQL constructs of the site that MariaDB lacks
-// (see Rewrite) and checks no credentials.
+// (see Rewrite) and the US month/day/year date strings SQL Server reads as dates (see ForMariaDb),
+// and it checks no credentials.
 //
 //   dotnet SqlServer.dll [--port N] [--socket PATH] [--database NAME]
 //
-// or the environment: SQLSERVER_PORT (default 1433), MARIADB_SOCKET (MariaDB's unix socket, default
-// /run/mysqld/mysqld.sock), MARIADB_DATABASE (default content_site). MariaDB user: root over the
-// socket, no password.
+// Defaults: port 1433, MariaDB's unix socket /run/mysqld/mysqld.sock, database content_site.
+// MariaDB user: root over the socket, no password.
 
 using System;
 using System.Collections.Generic;
@@ -31,9 +31,7 @@ namespace SqlServerStandIn
 
         static int Main(string[] args)
         {
-            string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
-            string socket = Environment.GetEnvironmentVariable("MARIADB_SOCKET") ?? "/run/mysqld/mysqld.sock";
-            string database = Environment.GetEnvironmentVariable("MARIADB_DATABASE") ?? "content_site";
+            string port = "1433", socket = "/run/mysqld/mysqld.sock", database = "content_site";
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -288,8 +286,7 @@ namespace SqlServerStandIn
                 }
                 else
                 {
-                    string proc = Regex.Replace(name, @"^(\[?dbo\]?\.)|[\[\]]", "", RegexOptions.IgnoreCase);
-                    Execute(w, () => Command(new MySqlCommand(proc, Db()) { CommandType = CommandType.StoredProcedure }, ps), ps, true, last);
+                    Execute(w, () => Command(new MySqlCommand(name, Db()) { CommandType = CommandType.StoredProcedure }, ps), ps, true, last);
                 }
             }
             Send(w);
@@ -358,11 +355,10 @@ namespace SqlServerStandIn
                 {
                     var p = ps[i];
                     if ((p.Status & 0x01) == 0) continue;
-                    var t = Tds.OutputType(p.Type);
                     w.U8(0xAC); w.U16(i); w.BVarChar(p.Name);   // RETURNVALUE: ordinal, name as sent,
                     w.U8(0x01); w.U32(0); w.U16(0x0001);        // output, user type, flags
-                    Tds.WriteType(w, t);
-                    Tds.WriteValue(w, t, p.My?.Value);
+                    Tds.WriteType(w, p.Type);
+                    Tds.WriteValue(w, p.Type, p.My?.Value);
                 }
                 Done(w, DONEPROC, more, CMD_EXECUTE, 0);
             }
@@ -406,7 +402,6 @@ namespace SqlServerStandIn
 
         static object ForMariaDb(object v)
         {
-            if (v is DateTimeOffset o) return o.DateTime;
             var m = UsDate.Match(v as string ?? "");
             if (!m.Success) return v;
             int Part(int i) => m.Groups[i].Success ? int.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture) : 0;
