@@ -138,7 +138,7 @@ namespace SqlServerStandIn
                 case DECIMALN:
                     w.U8(t.Len); w.U8(t.Prec); w.U8(t.Scale); break;
                 case NVARCHAR:
-                    w.U16(t.Len); w.Bytes(t.Coll ?? Collation); break;
+                    w.U16(t.Len); w.Bytes(t.Coll); break;
             }
         }
 
@@ -163,7 +163,7 @@ namespace SqlServerStandIn
                     break;
                 case DATETIMN:
                     {
-                        var d = ToDateTime(v);
+                        var d = (DateTime)v;
                         int days = (d.Date - Epoch1900).Days;
                         long ticks = (long)(d.TimeOfDay.Ticks * 0.3 / TimeSpan.TicksPerMillisecond + 0.5);
                         if (ticks >= 300L * 86400) { days++; ticks = 0; }
@@ -183,7 +183,7 @@ namespace SqlServerStandIn
                     }
                 default:
                     {
-                        byte[] b = Encoding.Unicode.GetBytes(Text(v));
+                        byte[] b = Encoding.Unicode.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture));
                         if (t.Plp)
                         {
                             w.U64((ulong)b.Length);
@@ -199,14 +199,6 @@ namespace SqlServerStandIn
                     }
             }
         }
-
-        static DateTime ToDateTime(object v) =>
-            v is DateTime d ? d : DateTime.Parse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
-
-        static string Text(object v) =>
-            v is DateTime d ? d.ToString(d.TimeOfDay.Ticks % TimeSpan.TicksPerSecond == 0 ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd HH:mm:ss.fffffff", CultureInfo.InvariantCulture)
-            : v is bool b ? (b ? "1" : "0")
-            : Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
     // Reads little-endian values from a TDS message.
