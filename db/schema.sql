@@ -288,10 +288,10 @@ BEGIN
 END//
 
 -- a request a contributor accepted stays
-CREATE PROCEDURE Delete_New_Request(request_id INT)
+CREATE PROCEDURE Delete_New_Request(request_id INT, viewer_id INT)
 BEGIN
   DELETE FROM Notification_Object WHERE ID IN
-    (SELECT r.notif_obj_id FROM New_Request r WHERE r.ID = request_id AND IFNULL(r.accept_status, 0) = 0);
+    (SELECT r.notif_obj_id FROM New_Request r WHERE r.ID = request_id AND r.viewer_id = viewer_id AND IFNULL(r.accept_status, 0) = 0);
 END//
 
 CREATE PROCEDURE Rating_Original_Content(orignal_content_id INT, rating_value INT, viewer_id INT)
@@ -331,14 +331,14 @@ BEGIN
   INSERT INTO Advertisement (description, location, viewer_id) VALUES (description, location, viewer_id);
 END//
 
-CREATE PROCEDURE Edit_Ad(Ad_id INT, description VARCHAR(500), location VARCHAR(100))
+CREATE PROCEDURE Edit_Ad(Ad_id INT, description VARCHAR(500), location VARCHAR(100), viewer_id INT)
 BEGIN
-  UPDATE Advertisement a SET a.description = description, a.location = location WHERE a.ID = Ad_id;
+  UPDATE Advertisement a SET a.description = description, a.location = location WHERE a.ID = Ad_id AND a.viewer_id = viewer_id;
 END//
 
-CREATE PROCEDURE Delete_Ads(ad_id INT)
+CREATE PROCEDURE Delete_Ads(ad_id INT, viewer_id INT)
 BEGIN
-  DELETE FROM Advertisement WHERE Advertisement.ID = ad_id;
+  DELETE FROM Advertisement WHERE Advertisement.ID = ad_id AND Advertisement.viewer_id = viewer_id;
 END//
 
 -- the drop-down lists send the string 'null' for no category or subcategory
@@ -363,10 +363,10 @@ BEGIN
     AND (r.accept_status IS NULL OR r.accept_status = 1 AND NOT EXISTS (SELECT 1 FROM New_Content c WHERE c.new_request_id = r.ID));
 END//
 
--- accept_status: 1 accepts, NULL rejects
+-- accept_status: 1 accepts, 0 rejects
 CREATE PROCEDURE Respond_New_Request(contributor_id INT, accept_status INT, request_id INT)
 BEGIN
-  UPDATE New_Request r SET r.accept_status = IFNULL(accept_status, 0)
+  UPDATE New_Request r SET r.accept_status = accept_status
   WHERE r.ID = request_id AND r.contributer_id = contributor_id AND r.accept_status IS NULL;
 END//
 

@@ -9,10 +9,6 @@
 <body>
     <form id="form2" runat="server">
         <div>
-            <h4>Viewer ID:</h4>
-            <asp:TextBox ID="viewer_id" runat="server"></asp:TextBox>
-        </div>
-        <div>
             <h4>Original content ID:</h4>
             <asp:TextBox ID="original_content_id" runat="server"></asp:TextBox>
         </div>

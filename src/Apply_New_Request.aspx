@@ -17,10 +17,6 @@
             <asp:TextBox ID="contributor_id" runat="server"></asp:TextBox>
         </div>
         <div>
-            <h4>Viewer ID:</h4>
-            <asp:TextBox ID="viewer_id" runat="server"></asp:TextBox>
-        </div>
-        <div>
             <asp:Button ID="button4" runat="server" Text="Apply" OnClick="button4_Click" />
         </div>
     </form>

@@ -33,7 +33,6 @@ public partial class User_reg : System.Web.UI.Page
 
 
         SqlConnection conn2 = new SqlConnection(connetionString);
-        conn2.Open();
         SqlCommand cmd = new SqlCommand("Register_User", conn2);
         cmd.CommandType= CommandType.StoredProcedure;
         cmd.Parameters.Add(new SqlParameter("@usertype", UserType));
@@ -131,11 +130,12 @@ public partial class User_reg : System.Web.UI.Page
         }
         cmd.Parameters.Add("@user_id", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
         int Id = 0;
+        conn2.Open();
         using (var result = cmd.ExecuteReader())
         {
-            Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
-
         }
+        // output parameters are set once the reader is closed
+        Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
 
             Session["ID"] = Id;
 

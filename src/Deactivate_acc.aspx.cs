@@ -16,8 +16,8 @@ public partial class Deactivate_acc : System.Web.UI.Page
         cmd.CommandType = CommandType.StoredProcedure;
         cmd.Parameters.Add(new SqlParameter("@user_id",Session["ID"]));
         cmd.ExecuteReader();
-        Response.Redirect("Welcome_Page.aspx");
         conn2.Close();
+        Response.Redirect("Welcome_Page.aspx");
 
     }
 

@@ -15,6 +15,8 @@ using System.Data.SqlClient;
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        // the list keeps its items across postbacks in view state
+        if (IsPostBack) return;
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();
         SqlCommand cmd = new SqlCommand("Select * from Content where contributer_id=@id", con);
@@ -54,7 +56,10 @@ using System.Data.SqlClient;
         {
             int rows = cmd.ExecuteNonQuery();
             if (rows > 0)
+            {
                 Execution.Text = "Success";
+                drop.Items.Remove(drop.SelectedItem);
+            }
             else
                 Execution.Text = "This content started in the filtering process";
 

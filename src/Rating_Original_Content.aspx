@@ -17,10 +17,6 @@
             <asp:TextBox ID="rating_value" runat="server"></asp:TextBox>
         </div>
         <div>
-            <h4>Viewer ID:</h4>
-            <asp:TextBox ID="viewer_id" runat="server"></asp:TextBox>
-        </div>
-        <div>
             <asp:Button ID="button7" runat="server" Text="Rate" OnClick="button7_Click1" />
         </div>
     </form>

@@ -17,8 +17,9 @@ public partial class Receive_New_Requests : System.Web.UI.Page
     {
     }
     /// <summary>
-    /// This runs on every request, postbacks included, so the requests table and list are rebuilt
-    /// each time before any click handler runs.
+    /// This runs on every request, postbacks included, so the requests table is rebuilt each time
+    /// before any click handler runs; the lists are filled on the first load and then kept in view
+    /// state.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -63,7 +64,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
                         // i / 8 is 0 on every pass, so each request is inserted at the top. The
                         // list ends up in reverse read order, with the request id as the value
                         // that the buttons send.
-                        drop.Items.Insert(i / 8, new ListItem(reader.GetValue(i + 3) + "- from Viewer: " + viewer_id, reader.GetValue(i) + ""));
+                        if (!IsPostBack) drop.Items.Insert(i / 8, new ListItem(reader.GetValue(i + 3) + "- from Viewer: " + viewer_id, reader.GetValue(i) + ""));
 
                         // res only records whether any row was read. It decides the status text
                         // below.
@@ -86,8 +87,8 @@ public partial class Receive_New_Requests : System.Web.UI.Page
         con.Close();
 
         // This fills the content-type, category and subcategory lists after the requests, on the
-        // same request.
-        Load(sender, e);
+        // first load.
+        if (!IsPostBack) Load(sender, e);
     }
     private void Load(object sender, EventArgs e)
     {
@@ -141,22 +142,24 @@ public partial class Receive_New_Requests : System.Web.UI.Page
 
     private string getName(string id)
     {
-        SqlConnection con = new SqlConnection(connectionString);
-        con.Open();
-        string res;
-        // Under SQL Server's default null handling, a null name part makes the whole expression
-        // NULL, so res becomes "".
-        SqlCommand command = new SqlCommand("select first_name +' '+ middle_name + ' '+ last_name from [User] where ID = @id", con);
-        command.Parameters.Add(new SqlParameter("@id", id));
-        using (SqlDataReader reader = command.ExecuteReader())
+        using (SqlConnection con = new SqlConnection(connectionString))
         {
-            // Read() is not checked. With no matching user, GetValue throws and the exception
-            // reaches the caller's catch.
-            reader.Read();
-            res = reader.GetValue(0) + "";
+            con.Open();
+            string res;
+            // Under SQL Server's default null handling, a null name part makes the whole expression
+            // NULL, so res becomes "".
+            SqlCommand command = new SqlCommand("select first_name +' '+ middle_name + ' '+ last_name from [User] where ID = @id", con);
+            command.Parameters.Add(new SqlParameter("@id", id));
+            using (SqlDataReader reader = command.ExecuteReader())
+            {
+                // Read() is not checked. With no matching user, GetValue throws and the exception
+                // reaches the caller's catch.
+                reader.Read();
+                res = reader.GetValue(0) + "";
+            }
+            con.Close();
+            return res;
         }
-        con.Close();
-        return res;
     }
 
     protected void Accept_Click(object sender, EventArgs e)
@@ -166,7 +169,6 @@ public partial class Receive_New_Requests : System.Web.UI.Page
         Execution.Text = drop.SelectedValue;
 
         SqlConnection con = new SqlConnection(connectionString);
-        con.Open();
         SqlCommand command = new SqlCommand("Respond_New_Request", con);
         command.CommandType = CommandType.StoredProcedure;
         command.Parameters.Add(new SqlParameter("@contributor_id", Session["ID"]));
@@ -174,6 +176,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
         // Convert.ToInt32 throws on an empty selection. It runs outside the try, so this page
         // shows no message for it.
         command.Parameters.Add(new SqlParameter("@request_id", Convert.ToInt32(drop.SelectedValue)));
+        con.Open();
 
 
         // A failed call shows the same text as zero affected rows, so the two cases can't be told
@@ -192,7 +195,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
         SqlCommand command = new SqlCommand("Respond_New_Request", con);
         command.CommandType = CommandType.StoredProcedure;
         command.Parameters.Add(new SqlParameter("@contributor_id", Session["ID"]));
-        command.Parameters.Add(new SqlParameter("@accept_status", SqlDbType.BigInt));
+        command.Parameters.Add(new SqlParameter("@accept_status", (object)0));
         command.Parameters.Add(new SqlParameter("@request_id", drop.SelectedValue));
 
 

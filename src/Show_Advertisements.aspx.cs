@@ -14,6 +14,7 @@ public partial class Show_Advertisements : System.Web.UI.Page
     }
     protected void Show_Click(object sender, EventArgs e)
     {
+        DropEvents.Items.Clear();
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();
         // The left outer join keeps advertisements that have no event, and their event cells
@@ -140,7 +141,7 @@ public partial class Show_Advertisements : System.Web.UI.Page
 
         }
 
-        catch (Exception ex) { EventsExecution.Text = DropEvents.SelectedValue; }
+        catch (Exception ex) { EventsExecution.Text = ex.Message; }
         con.Close();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
@@ -64,9 +65,9 @@ public partial class Show_Notification : System.Web.UI.Page
                             valid = true;
                             TableRow newRow = new TableRow();
                             TableCell cell1 = new TableCell();
-                            cell1.Text = reader.GetValue(i) + "   |";
+                            cell1.Text = HttpUtility.HtmlEncode(reader.GetValue(i) + "   |");
                             TableCell cell3 = new TableCell();
-                            cell3.Text = reader.GetValue(i + 2) + "   ";
+                            cell3.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 2) + "   ");
                             newRow.Cells.Add(cell1);
                             newRow.Cells.Add(cell3);
                             table1.Rows.Add(newRow);
@@ -84,17 +85,17 @@ public partial class Show_Notification : System.Web.UI.Page
                             valid2 = true;
                             TableRow newRow = new TableRow();
                             TableCell cell1 = new TableCell();
-                            cell1.Text = reader.GetValue(i) + "   |";
+                            cell1.Text = HttpUtility.HtmlEncode(reader.GetValue(i) + "   |");
                             TableCell cell3 = new TableCell();
-                            cell3.Text = reader.GetValue(i + 2) + "   |";
+                            cell3.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 2) + "   |");
                             TableCell cell4 = new TableCell();
-                            cell4.Text = reader.GetValue(i + 3) + "   |";
+                            cell4.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 3) + "   |");
                             TableCell cell5 = new TableCell();
-                            cell5.Text = reader.GetValue(i + 4) + "   |";
+                            cell5.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 4) + "   |");
                             TableCell cell6 = new TableCell();
-                            cell6.Text = reader.GetValue(i + 5) + "   |";
+                            cell6.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 5) + "   |");
                             TableCell cell7 = new TableCell();
-                            cell7.Text = reader.GetValue(i + 6) + "   ";
+                            cell7.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 6) + "   ");
                             newRow.Cells.Add(cell1);
                             newRow.Cells.Add(cell3);
                             newRow.Cells.Add(cell4);
@@ -119,6 +120,7 @@ public partial class Show_Notification : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        DropEvents.Items.Clear();
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();
         SqlCommand sc = new SqlCommand("Show_Notification", con);
@@ -156,15 +158,15 @@ public partial class Show_Notification : System.Web.UI.Page
                             valid = true;
                             TableRow newRow = new TableRow();
                             TableCell cell3 = new TableCell();
-                            cell3.Text = reader.GetValue(i + 2) + "   |";
+                            cell3.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 2) + "   |");
                             TableCell cell4 = new TableCell();
-                            cell4.Text = reader.GetValue(i + 3) + "   |";
+                            cell4.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 3) + "   |");
                             TableCell cell5 = new TableCell();
-                            cell5.Text = reader.GetValue(i + 4) + "   |";
+                            cell5.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 4) + "   |");
                             TableCell cell6 = new TableCell();
-                            cell6.Text = reader.GetValue(i + 5) + "   |";
+                            cell6.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 5) + "   |");
                             TableCell cell7 = new TableCell();
-                            cell7.Text = reader.GetValue(i + 6) + "   ";
+                            cell7.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 6) + "   ");
                             newRow.Cells.Add(cell3);
                             newRow.Cells.Add(cell4);
                             newRow.Cells.Add(cell5);
@@ -239,9 +241,9 @@ public partial class Show_Notification : System.Web.UI.Page
             string u = valid2 ? " " : " - There are no Videos";
             EventsExecution.Text = t + u;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            EventsExecution.Text = DropEvents.SelectedValue;
+            EventsExecution.Text = ex.Message;
         }
         con.Close();
     }

@@ -29,8 +29,9 @@ public partial class Login_User : System.Web.UI.Page
         int Id = 0;
         using (var result = cmd.ExecuteReader())
         {
-            Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
         }
+        // output parameters are set once the reader is closed
+        Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
         Session["ID"] = Id;
         Response.Write(Session["ID"]);
         conn2.Close();

@@ -13,10 +13,6 @@
             <asp:TextBox ID="comment_text" runat="server"></asp:TextBox>
         </div>
         <div>
-            <h4>Viewer ID:</h4>
-            <asp:TextBox ID="viewer_id" runat="server"></asp:TextBox>
-        </div>
-        <div>
             <h4>Original content ID:</h4>
             <asp:TextBox ID="original_content_id" runat="server"></asp:TextBox>
         </div>

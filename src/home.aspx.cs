@@ -54,8 +54,10 @@ public partial class home : System.Web.UI.Page
         int Worktype;
         using (var result = cmd.ExecuteReader())
         {
-            Worktype = Convert.ToInt32(cmd.Parameters["@work"].Value);
         }
+        // output parameters are set once the reader is closed
+        Worktype = Convert.ToInt32(cmd.Parameters["@work"].Value);
+        conn2.Close();
         if (Worktype == 3)
         {
            

@@ -56,11 +56,12 @@ public partial class send_Message : System.Web.UI.Page
     }
 
     /// <summary>
-    /// This refills the viewer list on every request. The selected value read in buttonClicked is
-    /// the viewer ID.
+    /// This fills the viewer list on the first load; postbacks keep it in view state. The selected
+    /// value read in buttonClicked is the viewer ID.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack) return;
         SqlConnection con = new SqlConnection(connectionString);
         
         con.Open();

@@ -25,10 +25,6 @@
             <asp:TextBox ID="entartainer" runat="server"></asp:TextBox>
         </div>
         <div>
-            <h4>Viewer ID:</h4>
-            <asp:TextBox ID="viewer_id" runat="server"></asp:TextBox>
-        </div>
-        <div>
             <h4>Location:</h4>
             <asp:TextBox ID="location" runat="server"></asp:TextBox>
         </div>

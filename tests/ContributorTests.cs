@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests;
@@ -11,7 +13,10 @@ public class ContributorTests
     {
         var b = Site.User("contributor", out _);
         string link = Site.NewName("http://x/");
-        Assert.Contains(">Success<", Site.Upload(b, Site.Kinds(), link));
+        var kinds = Site.Kinds();
+        string html = Site.Upload(b, kinds, link);
+        Assert.Contains(">Success<", html);
+        Assert.Single(Regex.Matches(html, ">" + kinds.type + "<"));
         Assert.Contains("Link: " + link, b.Get("Delete_My_Content.aspx").Html);
     }
 
@@ -23,7 +28,9 @@ public class ContributorTests
 
         b.Get("Receive_New_Requests.aspx");
         string id = b.Option("drop", wanted), other = b.Option("drop", unwanted);
-        Assert.Contains("<span id=\"Execution2\">Success<", b.Click("Accept", ("drop", id)).Html);
+        string accepted = b.Click("Accept", ("drop", id)).Html;
+        Assert.Contains("<span id=\"Execution2\">Success<", accepted);
+        Assert.Single(Regex.Matches(accepted, wanted + "- from Viewer"));
         Assert.Contains("<span id=\"Execution2\">Success<", b.Click("Reject", ("drop", other)).Html);
         b.Get("Receive_New_Requests.aspx");
         Assert.Contains("<span id=\"Execution\">Success<", b.Click("Upload", ("drop", b.Option("drop", wanted)), ("link", link)).Html);
@@ -40,7 +47,9 @@ public class ContributorTests
         string link = Site.NewName("http://x/");
         Site.Upload(b, Site.Kinds(), link);
         b.Get("Delete_My_Content.aspx");
-        Assert.Contains(">Success<", b.Click("Delete", ("drop", b.Option("drop", link))).Html);
+        string html = b.Click("Delete", ("drop", b.Option("drop", link))).Html;
+        Assert.Contains(">Success<", html);
+        Assert.DoesNotContain(link, html);
         Assert.DoesNotContain(link, b.Get("Delete_My_Content.aspx").Html);
     }
 
@@ -50,7 +59,9 @@ public class ContributorTests
         Site.Register("viewer", out string viewer);
         var b = Site.User("contributor", out _).Get("send_Message.aspx");
         string text = Site.NewName("hello ");
-        Assert.Contains(">Success<", b.Click("button", ("viewer_id", b.Option("viewer_id", viewer)), ("message", text)).Html);
+        string html = b.Click("button", ("viewer_id", b.Option("viewer_id", viewer)), ("message", text)).Html;
+        Assert.Contains(">Success<", html);
+        Assert.Single(Regex.Matches(html, "Email: " + viewer));
         Assert.Contains("<td>Sent</td><td>" + text, b.Click("Show").Html);
     }
 
@@ -58,37 +69,39 @@ public class ContributorTests
     public void NotificationsShowRequestsEventsAndTheEventsMedia()
     {
         var b = Site.User("contributor", out string email);
-        string info = Site.NewRequest(email, out _, out _);
-        var viewer = Site.User("viewer", out string viewerEmail);
+        string info = Site.NewRequest(email, out _, out _, "Q&A ");
+        var viewer = Site.User("viewer", out _);
         var events = new[] { Media(), Media() };
         foreach (var (description, photo, video) in events)
         {
-            Site.CreateEvent(viewer, viewerEmail, description);
+            Site.CreateEvent(viewer, description);
             object eventId = Site.Scalar("select ID from Event where description = @d", ("@d", description));
             Site.Scalar("insert into Event_Photos_Link (event_id, link) values (@e, @l)", ("@e", eventId), ("@l", photo));
             Site.Scalar("insert into Event_Videos_Link (event_id, link) values (@e, @l)", ("@e", eventId), ("@l", video));
         }
 
-        Assert.Contains(info, b.Get("Show_Notification.aspx").Click("Button1").Html);
-        Assert.Contains(events[0].description, b.Click("Button2").Html);
+        string html = b.Get("Show_Notification.aspx").Click("Button1").Html, cell = WebUtility.HtmlEncode(events[0].description) + "   |</td>";
+        Assert.Contains(WebUtility.HtmlEncode(info) + "   </td>", html);
+        Assert.Contains(cell, html);
+        Assert.Contains(cell, b.Click("Button2").Html);
         ShowsMedia(b, events);
     }
 
     [Fact]
     public void AdvertisementsShowWithTheirMedia()
     {
-        var viewer = Site.User("viewer", out string viewerEmail);
+        var viewer = Site.User("viewer", out _);
         var ads = new[] { Media(), Media() };
         foreach (var (description, photo, video) in ads)
         {
-            viewer.Get("Create_Ads.aspx").Click("button8", ("viewer_id", Site.Id(viewerEmail) + ""), ("description", description), ("location", "Mall"));
+            viewer.Get("Create_Ads.aspx").Click("button8", ("description", description), ("location", "Mall"));
             object adId = Site.Scalar("select ID from Advertisement where description = @d", ("@d", description));
             Site.Scalar("insert into Ads_Photo_Link (advertisement_id, link) values (@a, @l)", ("@a", adId), ("@l", photo));
             Site.Scalar("insert into Ads_Video_Link (advertisement_id, link) values (@a, @l)", ("@a", adId), ("@l", video));
         }
 
         var b = Site.User("contributor", out _).Get("Show_Advertisements.aspx");
-        Assert.Contains("<td>" + ads[0].description + "</td><td>Mall</td>", b.Click("Show").Html);
+        Assert.Contains("<td>" + WebUtility.HtmlEncode(ads[0].description) + "</td><td>Mall</td>", b.Click("Show").Html);
         ShowsMedia(b, ads);
     }
 
@@ -135,10 +148,10 @@ public class ContributorTests
         Assert.Contains("Could not Accept", b.Click("Accept", ("drop", b.Option("drop", info))).Html);
     }
 
-    /// <summary>A new description with a photo link and a video link.</summary>
+    /// <summary>A new description (with a character that HTML escapes) with a photo link and a video link.</summary>
     static (string description, string photo, string video) Media()
     {
-        return (Site.NewName("about"), Site.NewName("http://m/p"), Site.NewName("http://m/v"));
+        return (Site.NewName("A&B "), Site.NewName("http://m/p"), Site.NewName("http://m/v"));
     }
 
     /// <summary>Presses "Photos and videos" for each item in turn; only the last one's links are listed, and they show.</summary>

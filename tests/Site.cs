@@ -94,28 +94,31 @@ public static class Site
         return id;
     }
 
-    /// <summary>A new viewer asks the contributor (none for a null email) for new content; returns the request's information.</summary>
-    public static string NewRequest(string contributorEmail, out Browser viewer, out string viewerEmail)
+    /// <summary>
+    /// A new viewer asks the contributor (none for a null email) for new content; returns the
+    /// request's information, which starts with the prefix given.
+    /// </summary>
+    public static string NewRequest(string contributorEmail, out Browser viewer, out string viewerEmail, string prefix = "wish")
     {
         viewer = User("viewer", out viewerEmail);
-        string information = NewName("wish");
+        string information = NewName(prefix);
         viewer.Get("Apply_New_Request.aspx").Click("button4", ("information", information),
-            ("contributor_id", contributorEmail == null ? "" : Id(contributorEmail) + ""), ("viewer_id", Id(viewerEmail) + ""));
+            ("contributor_id", contributorEmail == null ? "" : Id(contributorEmail) + ""));
         return information;
     }
 
     /// <summary>The viewer creates an event with the description given.</summary>
-    public static void CreateEvent(Browser viewer, string email, string description)
+    public static void CreateEvent(Browser viewer, string description)
     {
         viewer.Get("viewer_create_event.aspx").Click("button2", ("City", "Cairo"), ("event_date_time", "2030-01-02 20:00:00"),
-            ("description", description), ("entartainer", "Band"), ("viewer_id", Id(email) + ""), ("location", "Hall"));
+            ("description", description), ("entartainer", "Band"), ("location", "Hall"));
     }
 
     /// <summary>The viewer writes a new comment on the content at the time given; returns its text.</summary>
-    public static string Comment(Browser viewer, string email, string id, string time)
+    public static string Comment(Browser viewer, string id, string time)
     {
         string text = NewName("comment");
-        viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text), ("viewer_id", Id(email) + ""),
+        viewer.Get("Write_Comment.aspx").Click("button6", ("comment_text", text),
             ("original_content_id", id), ("written_time", time));
         return text;
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -15,12 +16,13 @@ public class StaffTests
         var staff = Site.User("reviewer", out string email);
         string place = Site.NewName("place"), what = Site.NewName("event");
         var viewer = Site.User("viewer", out string viewerEmail, ("WorkingPlaceName_reg", place));
-        Site.CreateEvent(viewer, viewerEmail, what);
-        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", Site.Id(viewerEmail).ToString()), ("original_content_id", content));
+        Site.CreateEvent(viewer, what);
+        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("original_content_id", content));
 
         var profile = staff.Click("Switch");
         Assert.Contains("<td>Email: " + email + "</td>", profile.Html);
-        Assert.Matches(Row(",  " + what), profile.Click("Notification_Button").Html);
+        Assert.DoesNotContain(Site.Password, profile.Html);
+        Assert.Matches(Row(",  " + what, ",  01/02/2030 20:00:00", ",  Hall", ",  Cairo", ",  Band"), profile.Click("Notification_Button").Html);
         Assert.Matches(Row(content, "1"), profile.Click("Button1").Html);
         Assert.Matches(Row(place, kinds.category, "1"), profile.Click("button2").Html);
         Assert.EndsWith("/ReviewContent1.aspx", profile.Click("button4").Url);
@@ -50,27 +52,29 @@ public class StaffTests
     [Fact]
     public void AssignedRequestReachesTheContributor()
     {
-        string other = Site.NewRequest(null, out _, out string otherEmail), info = Site.NewRequest(null, out _, out string viewerEmail);
+        string other = Site.NewRequest(null, out _, out string otherEmail), info = Site.NewRequest(null, out _, out string viewerEmail, "Q&A ");
         var contributor = Site.User("contributor", out string email);
-        Assert.DoesNotContain(info, contributor.Get("Receive_New_Requests.aspx").Html);
+        Assert.DoesNotContain(WebUtility.HtmlEncode(info), contributor.Get("Receive_New_Requests.aspx").Html);
 
         var staff = Site.User("content manager", out _).Click("Switch").Click("button6");
-        Assert.Matches(Row(viewerEmail, info), staff.Html);
+        Assert.Matches(Row(viewerEmail, WebUtility.HtmlEncode(info)), staff.Html);
         staff.Choose("Viewer_Email", otherEmail).Choose("Viewer_Email", viewerEmail);
         Assert.Throws<InvalidOperationException>(() => staff.Option("Info", other));
         staff.Click("button1", ("Info", staff.Option("Info", info)));
         staff.Click("button4", ("Contributers", staff.Option("Contributers", email)));
-        Assert.Contains(info + "- from Viewer:", contributor.Get("Receive_New_Requests.aspx").Html);
+        Assert.Contains(WebUtility.HtmlEncode(info) + "- from Viewer:", contributor.Get("Receive_New_Requests.aspx").Html);
     }
 
     [Fact]
     public void DeletedCommentIsNoLongerListed()
     {
-        string content = Site.AcceptedContent(out _, out string email, out _, out _);
+        string content = Site.AcceptedContent(out var contributor, out _, out _, out _), email = Site.NewName("a&b") + "@example.com";
+        contributor.Get("Edit_Info.aspx").Click("button2", ("email_reg", email));
         var viewer = Site.User("viewer", out string viewerEmail);
-        string gone = Site.Comment(viewer, viewerEmail, content, "2030-01-01 10:00:00"), kept = Site.Comment(viewer, viewerEmail, content, "2030-01-01 11:00:00");
+        string gone = Site.Comment(viewer, content, "2030-01-01 10:00:00"), kept = Site.Comment(viewer, content, "2030-01-01 11:00:00");
 
         var staff = Site.User("reviewer", out _).Click("Switch").Click("button7");
+        Assert.Contains("." + WebUtility.HtmlEncode(email) + ".", staff.Click("button1", ("Contributer_Email", staff.Option("Contributer_Email", email))).Html);
         Site.Comments(staff, email, viewerEmail).Click("button3", ("Comment_Date", staff.Option("Comment_Date", gone)));
         staff.Get("Delete_Comment.aspx");
         string comments = Regex.Match(Site.Comments(staff, email, viewerEmail).Html,
@@ -82,12 +86,13 @@ public class StaffTests
     [Fact]
     public void ReviewedContributorIsNoLongerListedForReview()
     {
-        var contributor = Site.User("contributor", out string email);
-        string link = Site.NewName("http://x/");
+        var contributor = Site.User("contributor", out string email, ("LastName_reg", "Lee & Co"));
+        string link = Site.NewName("http://x/?a=1&b=");
         Site.Upload(contributor, Site.Kinds(), link);
 
         var reviewer = Site.User("reviewer", out _).Click("Switch").Click("button4");
-        Assert.Contains(link, reviewer.Click("button1", ("DDL", reviewer.Option("DDL", email))).Html);
+        Assert.Contains("<td>Lee &amp; Co </td>", reviewer.Html);
+        Assert.Contains(WebUtility.HtmlEncode(link), reviewer.Click("button1", ("DDL", reviewer.Option("DDL", email))).Html);
         reviewer.Click("button1", ("AorR", "Accept"));
         Assert.EndsWith("/ReviewContent1.aspx", reviewer.Url);
         Assert.DoesNotContain(email, reviewer.Html);

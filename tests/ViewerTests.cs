@@ -15,9 +15,9 @@ public class ViewerTests
     public void CreatedEventReachesAContributorsNotifications()
     {
         var contributor = Site.User("contributor", out _);
-        var viewer = Site.User("viewer", out string email);
+        var viewer = Site.User("viewer", out _);
         string description = Site.NewName("party");
-        Site.CreateEvent(viewer, email, description);
+        Site.CreateEvent(viewer, description);
         Assert.Matches(description + "   \\|</td><td>Hall   \\|</td><td>Cairo", contributor.Get("Show_Notification.aspx").Click("Button2").Html);
     }
 
@@ -25,8 +25,8 @@ public class ViewerTests
     public void ExistingRequestCountsInMostOrderedContent()
     {
         string id = Site.AcceptedContent(out _, out _, out _, out _);
-        var viewer = Site.User("viewer", out string email);
-        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id));
+        var viewer = Site.User("viewer", out _);
+        viewer.Get("Apply_Existing_Request.aspx").Click("button3", ("original_content_id", id));
         Assert.Contains("<td>" + id + "</td><td>1</td>", Site.User("reviewer", out _).Get("Profile.aspx").Click("Button1").Html);
     }
 
@@ -39,12 +39,13 @@ public class ViewerTests
     }
 
     [Fact]
-    public void DeletedNewRequestIsGoneAndTheOtherStays()
+    public void DeletedNewRequestIsGoneAndAnotherViewersStays()
     {
         var contributor = Site.User("contributor", out string email);
         string gone = Site.NewRequest(email, out var viewer, out _), kept = Site.NewRequest(email, out _, out _);
-        string id = contributor.Get("Receive_New_Requests.aspx").Option("drop", gone);
-        viewer.Get("Delete_New_Request.aspx").Click("button5", ("request_id", id));
+        contributor.Get("Receive_New_Requests.aspx");
+        foreach (string request in new[] { gone, kept })
+            viewer.Get("Delete_New_Request.aspx").Click("button5", ("request_id", contributor.Option("drop", request)));
         string html = contributor.Get("Receive_New_Requests.aspx").Html;
         Assert.Contains(kept, html);
         Assert.DoesNotContain(gone, html);
@@ -56,8 +57,8 @@ public class ViewerTests
         string id = Site.AcceptedContent(out var contributor, out _, out string link, out _);
         foreach (string rating in new[] { "4", "5" })
         {
-            var viewer = Site.User("viewer", out string email);
-            viewer.Get("Rating_Original_Content.aspx").Click("button7", ("original_content_id", id), ("rating_value", rating), ("viewer_id", Site.Id(email) + ""));
+            var viewer = Site.User("viewer", out _);
+            viewer.Get("Rating_Original_Content.aspx").Click("button7", ("original_content_id", id), ("rating_value", rating));
         }
         Assert.Matches(link + "</td>(<td>[^<]*</td>)*<td>4\\.50</td>", contributor.Get("OriginalCont_search.aspx").Click("button2").Html.Replace("\n", "").Replace("\t", ""));
     }
@@ -67,7 +68,7 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string text = Site.Comment(viewer, email, id, Written);
+        string text = Site.Comment(viewer, id, Written);
         Assert.Contains(">" + text + "<", Comments(contributor, email));
     }
 
@@ -76,8 +77,8 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string old = Site.Comment(viewer, email, id, Written), text = Site.NewName("edited");
-        viewer.Get("Edit_Comment.aspx").Click("Edit2", ("comment_text", text), ("viewer_id", Site.Id(email) + ""),
+        string old = Site.Comment(viewer, id, Written), text = Site.NewName("edited");
+        viewer.Get("Edit_Comment.aspx").Click("Edit2", ("comment_text", text),
             ("original_content_id", id), ("last_written_time", Written), ("updated_written_time", "2026-01-03 11:00:00"));
         string html = Comments(contributor, email);
         Assert.Contains(">" + text + "<", html);
@@ -89,8 +90,8 @@ public class ViewerTests
     {
         string id = Site.AcceptedContent(out _, out string contributor, out _, out _);
         var viewer = Site.User("viewer", out string email);
-        string gone = Site.Comment(viewer, email, id, Written), kept = Site.Comment(viewer, email, id, "2026-01-02 11:00:00");
-        viewer.Get("Delete_Commentt.aspx").Click("Delete2", ("viewer_id", Site.Id(email) + ""), ("original_content_id", id), ("written_time", Written));
+        string gone = Site.Comment(viewer, id, Written), kept = Site.Comment(viewer, id, "2026-01-02 11:00:00");
+        viewer.Get("Delete_Commentt.aspx").Click("Delete2", ("original_content_id", id), ("written_time", Written));
         string html = Comments(contributor, email);
         Assert.Contains(">" + kept + "<", html);
         Assert.DoesNotContain(gone, html);
@@ -103,11 +104,13 @@ public class ViewerTests
     }
 
     [Fact]
-    public void EditedAdShowsItsNewDescriptionAndLocation()
+    public void EditedAdShowsItsNewDescriptionAndLocationButOnlyItsOwners()
     {
-        Row(out string description, out string location);
+        string old = Row(out string description, out string location);
         var viewer = Advertise(description, location);
         string id = viewer.Option("DropEvents", description), row = Row(out string newDescription, out string newLocation);
+        Site.User("viewer", out _).Get("Edit_Ad.aspx").Click("Edit", ("Ad_id", id), ("description", "x"), ("location", "y"));
+        Assert.Contains(old, viewer.Get("Show_Advertisements.aspx").Click("Show").Html);
         viewer.Get("Edit_Ad.aspx").Click("Edit", ("Ad_id", id), ("description", newDescription), ("location", newLocation));
         string html = viewer.Get("Show_Advertisements.aspx").Click("Show").Html;
         Assert.Contains(row, html);
@@ -115,14 +118,16 @@ public class ViewerTests
     }
 
     [Fact]
-    public void DeletedAdIsGoneAndTheOthersStay()
+    public void DeletedAdIsGoneAndTheOthersStayButOnlyItsOwnerDeletesIt()
     {
-        Row(out string description, out string location);
+        string row = Row(out string description, out string location);
         var viewer = Advertise(description, location);
-        string id = viewer.Option("DropEvents", description), row = Row(out string other, out string otherLocation);
+        string id = viewer.Option("DropEvents", description), other = Row(out string otherDescription, out string otherLocation);
+        Site.User("viewer", out _).Get("Delete_Ads.aspx").Click("Delete", ("Ad_id", id));
+        Assert.Contains(row, viewer.Get("Show_Advertisements.aspx").Click("Show").Html);
         viewer.Get("Delete_Ads.aspx").Click("Delete", ("Ad_id", id));
-        string html = Advertise(other, otherLocation).Html;
-        Assert.Contains(row, html);
+        string html = Advertise(otherDescription, otherLocation).Html;
+        Assert.Contains(other, html);
         Assert.DoesNotContain(description, html);
     }
 
@@ -143,8 +148,8 @@ public class ViewerTests
     /// <summary>A new viewer creates the advertisement; returns Show_Advertisements.aspx with the advertisements shown.</summary>
     static Browser Advertise(string description, string location)
     {
-        var viewer = Site.User("viewer", out string email);
-        viewer.Get("Create_Ads.aspx").Click("button8", ("viewer_id", Site.Id(email) + ""), ("description", description), ("location", location));
+        var viewer = Site.User("viewer", out _);
+        viewer.Get("Create_Ads.aspx").Click("button8", ("description", description), ("location", location));
         return viewer.Get("Show_Advertisements.aspx").Click("Show");
     }
 }

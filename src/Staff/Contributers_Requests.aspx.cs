@@ -46,13 +46,14 @@ namespace Staff
                     {
 
                         TableCell tr3 = new TableCell();
-                        tr3.Text = reader.GetValue(i) + " ";
+                        tr3.Text = HttpUtility.HtmlEncode(reader.GetValue(i) + " ");
                         tRow.Cells.Add(tr3);
                     }
                     RequestTable.Rows.Add(tRow);
                 }
                 reader.Close();
             }
+            con.Close();
         }
 
         public void fill1()
@@ -147,7 +148,7 @@ namespace Staff
                     {
 
                         TableCell tr3 = new TableCell();
-                        tr3.Text = reader.GetValue(i) + " ";
+                        tr3.Text = HttpUtility.HtmlEncode(reader.GetValue(i) + " ");
                         tRow.Cells.Add(tr3);
                     }
                     ContributersTable.Rows.Add(tRow);
@@ -189,20 +190,22 @@ namespace Staff
             {
                 Request_ID = Convert.ToInt32(ViewState["Request_ID"]);
                 int Staff_ID = getID(Contributers.SelectedValue);
-                SqlConnection con = new SqlConnection(connetionString);
-                con.Open();
-                SqlCommand cmd = new SqlCommand("Assign_Contributor_Request", con);
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.Add(new SqlParameter("@contributor_id", Staff_ID));
-                cmd.Parameters.Add(new SqlParameter("@new_request_id", Request_ID));
-
-                using (SqlDataReader reader = cmd.ExecuteReader())
+                using (SqlConnection con = new SqlConnection(connetionString))
                 {
-                    Response.Write("Done Successfuly");
-                    reader.Close();
+                    con.Open();
+                    SqlCommand cmd = new SqlCommand("Assign_Contributor_Request", con);
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.Add(new SqlParameter("@contributor_id", Staff_ID));
+                    cmd.Parameters.Add(new SqlParameter("@new_request_id", Request_ID));
 
+                    using (SqlDataReader reader = cmd.ExecuteReader())
+                    {
+                        Response.Write("Done Successfuly");
+                        reader.Close();
+
+                    }
+                    con.Close();
                 }
-                con.Close();
                 Response.Redirect("Contributers_Requests.aspx");
             }
             catch (Exception e)
@@ -245,7 +248,6 @@ namespace Staff
         {
             Chosen_Viewer_Email = Viewer_Email.SelectedValue;
             Chosen_Request_Info = Info.SelectedValue;
-            ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", this.SuccessMessage, true);
 
 
             SqlConnection con = new SqlConnection(connetionString);
@@ -270,6 +272,10 @@ namespace Staff
                 reader.Close();
             }
             con.Close();
+            if (Request_ID > 0)
+                ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", this.SuccessMessage, true);
+            else
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", this.ErrorMessage, true);
 
         }
 

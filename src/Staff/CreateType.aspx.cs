@@ -65,19 +65,21 @@ namespace Staff
                 String Crt_Type = type.Text;
 
 
-                SqlConnection con = new SqlConnection(connetionString);
-                con.Open();
-                SqlCommand cmd = new SqlCommand("Staff_Create_Type", con);
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.Add(new SqlParameter("@type_name", Crt_Type));
-                using (SqlDataReader reader = cmd.ExecuteReader())
+                using (SqlConnection con = new SqlConnection(connetionString))
                 {
-                    ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", this.SuccessMessage, true);
-                    reader.Close();
+                    con.Open();
+                    SqlCommand cmd = new SqlCommand("Staff_Create_Type", con);
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.Add(new SqlParameter("@type_name", Crt_Type));
+                    using (SqlDataReader reader = cmd.ExecuteReader())
+                    {
+                        ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", this.SuccessMessage, true);
+                        reader.Close();
 
+                    }
+
+                    con.Close();
                 }
-
-                con.Close();
                 Response.Redirect("CreateType.aspx");
             }
             catch (Exception e)

@@ -61,35 +61,37 @@ namespace Staff
                 string A = Cat.Text;
                 string B = SubCat.Text;
 
-                SqlConnection con = new SqlConnection(connetionString);
-                con.Open();
-                SqlCommand StaffCategory = new SqlCommand("Staff_Create_Category", con);
-                SqlCommand StaffSubcategory = new SqlCommand("Staff_Create_SubCategory", con);
-
-                StaffCategory.CommandType = CommandType.StoredProcedure;
-                StaffSubcategory.CommandType = CommandType.StoredProcedure;
-
-                StaffCategory.Parameters.Add(new SqlParameter("@category_name", A));
-
-                StaffSubcategory.Parameters.Add(new SqlParameter("@category_name", A));
-                StaffSubcategory.Parameters.Add(new SqlParameter("@subcategory_name", B));
-
-                using (SqlDataReader cate = StaffCategory.ExecuteReader())
+                using (SqlConnection con = new SqlConnection(connetionString))
                 {
-                    cate.Close();
+                    con.Open();
+                    SqlCommand StaffCategory = new SqlCommand("Staff_Create_Category", con);
+                    SqlCommand StaffSubcategory = new SqlCommand("Staff_Create_SubCategory", con);
+
+                    StaffCategory.CommandType = CommandType.StoredProcedure;
+                    StaffSubcategory.CommandType = CommandType.StoredProcedure;
+
+                    StaffCategory.Parameters.Add(new SqlParameter("@category_name", A));
+
+                    StaffSubcategory.Parameters.Add(new SqlParameter("@category_name", A));
+                    StaffSubcategory.Parameters.Add(new SqlParameter("@subcategory_name", B));
+
+                    using (SqlDataReader cate = StaffCategory.ExecuteReader())
+                    {
+                        cate.Close();
+                    }
+
+                    using (SqlDataReader subcate = StaffSubcategory.ExecuteReader())
+                    {
+                        subcate.Close();
+
+                    }
+
+
+
+                    ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", SuccessMessage, true);
+
+                    con.Close();
                 }
-
-                using (SqlDataReader subcate = StaffSubcategory.ExecuteReader())
-                {
-                    subcate.Close();
-
-                }
-
-
-
-                ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", SuccessMessage, true);
-
-                con.Close();
             }
             catch (Exception e)
             {

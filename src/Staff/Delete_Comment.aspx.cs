@@ -111,7 +111,7 @@ namespace Staff
                 }
                 connection.Close();
                 fillContent();
-                Response.Write("." + Contributer_Email.SelectedValue + ".");
+                Response.Write("." + HttpUtility.HtmlEncode(Contributer_Email.SelectedValue) + ".");
 
             }
             catch (Exception E)
@@ -328,7 +328,11 @@ namespace Staff
                 int Viewer_id = getViewer(Comment_Viewer.SelectedValue);
                 int content_id = getContent(Contributer_Email.SelectedValue, Content_Date.SelectedValue);
                 string date = getDate(Comment_Date.SelectedValue, Viewer_id);
-
+                if (Viewer_id == -1 || content_id == -1)
+                {
+                    ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
+                    return;
+                }
 
                 con = new SqlConnection(connetionString);
                 con.Open();

@@ -53,7 +53,7 @@ namespace Staff
                 TableCell tCell10 = new TableCell();
                 tCell10.Text = "Age: " + reader.GetValue(12);
                 TableCell tCell11 = new TableCell();
-                tCell11.Text = "Password: " + reader.GetValue(13);
+                tCell11.Text = "Password: ********";
 
                 tRow.Cells.Add(tCell);
                 tRow.Cells.Add(tCell1);
@@ -82,68 +82,70 @@ namespace Staff
             try
             {
                 My_ID = Convert.ToInt32((Session["ID"]));
-                SqlConnection con = new SqlConnection(connetionString);
-                con.Open();
-                SqlCommand cmd = new SqlCommand("Show_Notification", con);
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.Add(new SqlParameter("@user_id", My_ID));
-
-                String info = "";
-
-
-
-                using (SqlDataReader reader = cmd.ExecuteReader())
+                using (SqlConnection con = new SqlConnection(connetionString))
                 {
-                    TableRow tr = new TableRow();
-                    TableCell tr1 = new TableCell();
-                    tr1.Text = "Sent AT:";
-                    TableCell tr2 = new TableCell();
-                    tr2.Text = "Information:";
+                    con.Open();
+                    SqlCommand cmd = new SqlCommand("Show_Notification", con);
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.Add(new SqlParameter("@user_id", My_ID));
 
-                    tr.Cells.Add(tr1);
-                    tr.Cells.Add(tr2);
-                    Notifications_table.Rows.Add(tr);
+                    String info = "";
 
-                    while (reader.Read())
+
+
+                    using (SqlDataReader reader = cmd.ExecuteReader())
                     {
-                        for (int i = 0; i < reader.FieldCount; i = i + 8)
+                        TableRow tr = new TableRow();
+                        TableCell tr1 = new TableCell();
+                        tr1.Text = "Sent AT:";
+                        TableCell tr2 = new TableCell();
+                        tr2.Text = "Information:";
+
+                        tr.Cells.Add(tr1);
+                        tr.Cells.Add(tr2);
+                        Notifications_table.Rows.Add(tr);
+
+                        while (reader.Read())
                         {
-                            TableRow tRow = new TableRow();
-                            TableCell tr3 = new TableCell();
-                            TableCell tr4 = new TableCell();
-                            TableCell tr5 = new TableCell();
-                            TableCell tr6 = new TableCell();
-                            TableCell tr7 = new TableCell();
-                            TableCell tr8 = new TableCell();
+                            for (int i = 0; i < reader.FieldCount; i = i + 8)
+                            {
+                                TableRow tRow = new TableRow();
+                                TableCell tr3 = new TableCell();
+                                TableCell tr4 = new TableCell();
+                                TableCell tr5 = new TableCell();
+                                TableCell tr6 = new TableCell();
+                                TableCell tr7 = new TableCell();
+                                TableCell tr8 = new TableCell();
 
 
 
-                            tr3.Text = "  " + reader.GetValue(0);
-                            tr4.Text = ",  " + reader.GetValue(2);
-                            tr5.Text = ",  " + reader.GetValue(3);
-                            tr6.Text = ",  " + reader.GetValue(4);
-                            tr7.Text = ",  " + reader.GetValue(5);
-                            tr8.Text = ",  " + reader.GetValue(6);
+                                tr3.Text = HttpUtility.HtmlEncode("  " + reader.GetValue(0));
+                                tr4.Text = HttpUtility.HtmlEncode(",  " + reader.GetValue(2));
+                                tr5.Text = HttpUtility.HtmlEncode(",  " + reader.GetValue(3));
+                                tr6.Text = HttpUtility.HtmlEncode(",  " + reader.GetValue(4));
+                                tr7.Text = HttpUtility.HtmlEncode(",  " + reader.GetValue(5));
+                                tr8.Text = HttpUtility.HtmlEncode(",  " + reader.GetValue(6));
 
 
 
-                            tRow.Cells.Add(tr3);
-                            tRow.Cells.Add(tr4);
-                            tRow.Cells.Add(tr7);
-                            tRow.Cells.Add(tr5);
-                            tRow.Cells.Add(tr6);
-                            tRow.Cells.Add(tr8);
+                                tRow.Cells.Add(tr3);
+                                tRow.Cells.Add(tr4);
+                                tRow.Cells.Add(tr7);
+                                tRow.Cells.Add(tr5);
+                                tRow.Cells.Add(tr6);
+                                tRow.Cells.Add(tr8);
 
-                            Notifications_table.Rows.Add(tRow);
+                                Notifications_table.Rows.Add(tRow);
+                            }
+
                         }
+                        reader.Close();
 
                     }
-                    reader.Close();
-
+                    info = "these are your notifications!";
+                    label.InnerText = info;
+                    con.Close();
                 }
-                info = "these are your notifications!";
-                label.InnerText = info;
-                con.Close();
             }
             catch (Exception e)
             {

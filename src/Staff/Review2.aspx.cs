@@ -66,7 +66,7 @@ namespace Staff
                             s += "" + readerr.GetValue(i);
                         }
                         TableCell Cell = new TableCell();
-                        Cell.Text = readerr.GetValue(i) + " ";
+                        Cell.Text = HttpUtility.HtmlEncode(readerr.GetValue(i) + " ");
                         Row.Cells.Add(Cell);
                     }
 
@@ -122,7 +122,7 @@ namespace Staff
         public void Choose1(object sender, System.EventArgs args)
         {
             Session["Cont"] = DDL.SelectedValue.ToString();
-            Response.Write(Session["Cont"]);
+            Response.Write(HttpUtility.HtmlEncode(Session["Cont"] + ""));
 
             Response.Redirect("ReviewCont.aspx");
 

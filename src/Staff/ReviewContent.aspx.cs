@@ -19,7 +19,7 @@ namespace Staff
         private int My_ID;
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Write(Session["Cont"]+"   ");
+            Response.Write(HttpUtility.HtmlEncode(Session["Cont"]+"   "));
             String C_ID = "" + Session["Cont"];
 
             if (!IsPostBack)
@@ -73,7 +73,7 @@ namespace Staff
                         if (i != 4)
                         {
                             TableCell tr8 = new TableCell();
-                            tr8.Text = reader.GetValue(i) + " ";
+                            tr8.Text = HttpUtility.HtmlEncode(reader.GetValue(i) + " ");
                             tRow.Cells.Add(tr8);
                         }
                     }
@@ -125,6 +125,11 @@ namespace Staff
         {
             String C_Email = "" + Session["Cont"];
             SqlConnection con = new SqlConnection(connetionString);
+            if (UploadedAt.Items.Count == 0)
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", this.ErrorMessage, true);
+                return;
+            }
             DateTime Date = Convert.ToDateTime(UploadedAt.SelectedValue);
             con.Open();
 
@@ -142,9 +147,12 @@ namespace Staff
 
                 
             }
-            addReview(Content_id);
-            Response.Write("   "+Content_id);
             con.Close();
+            if (Content_id == -1)
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", this.ErrorMessage, true);
+            else
+                addReview(Content_id);
+            Response.Write("   "+Content_id);
         }
 
         public void addReview(int C_id)

@@ -17,11 +17,9 @@ namespace Staff
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            Session["ID"] = 13;
-
-            DDL.Items.Clear();
         if (!IsPostBack)
         {
+        DDL.Items.Clear();
         DDL2.Items.Clear();
 
 
@@ -71,12 +69,12 @@ namespace Staff
                     TableRow Row = new TableRow();
                     for (int i = 1; i < readerr.FieldCount; i++)
                     {
-                        if(i==1)
+                        if(i==1 && !IsPostBack)
                         {
                             DDL.Items.Add(readerr.GetValue(1)+"");
                         }
                         TableCell Cell = new TableCell();
-                        Cell.Text = readerr.GetValue(i) + " ";
+                        Cell.Text = HttpUtility.HtmlEncode(readerr.GetValue(i) + " ");
                         Row.Cells.Add(Cell);
                     }
                     ContentsTable.Rows.Add(Row);
@@ -95,10 +93,11 @@ namespace Staff
 
         bool status = DDL2.SelectedValue.Equals("Accept")?true:false;
 
-        int Original_content = 23;
+        try
+        {
+            // the chosen content's ID
+            int Original_content = Convert.ToInt32(DDL.SelectedValue);
             //use procedure
-
-            ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", Original_content+"", true);
 
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
@@ -106,7 +105,7 @@ namespace Staff
 
             Updating.CommandType = CommandType.StoredProcedure;
             Updating.Parameters.Add(new SqlParameter("@reviewer_id", My_ID));
-            Updating.Parameters.Add(new SqlParameter("@original_content", (object)24));
+            Updating.Parameters.Add(new SqlParameter("@original_content", Original_content));
             Updating.Parameters.Add(new SqlParameter("@status", status));
 
 
@@ -122,8 +121,11 @@ namespace Staff
 
             }
             con.Close();
-
+        }
+        catch (Exception)
+        {
             ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
+        }
         }
         
 

@@ -156,6 +156,11 @@ namespace Staff
             string email = Session["Cont"] + "";
             SqlConnection cnn;
             cnn = new SqlConnection(connetionString);
+            if (UploadedAt.Items.Count == 0)
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", ErrorMessage, true);
+                return;
+            }
 
             // The drop-down holds the DateTime's display text, so parsing relies on the server
             // culture round-tripping its own format; seconds may be lost, hence the one-minute
@@ -170,7 +175,8 @@ namespace Staff
             myCommand2 = new SqlCommand(verfiy, cnn);
             myCommand2.Parameters.AddWithValue("@email", email);
             myCommand2.Parameters.AddWithValue("@uploaded", content);
-            // Stays -1 when nothing matches; with several matches the last row read wins.
+            // Stays -1 when nothing matches, and then no review is recorded; with several matches
+            // the last row read wins.
             int my_id = -1;
             using (SqlDataReader reader = myCommand2.ExecuteReader()) {
                 while (reader.Read())
@@ -182,9 +188,12 @@ namespace Staff
 
                 }
             }
+            cnn.Close();
+            if (my_id == -1)
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", ErrorMessage, true);
+            else
                 addReview(my_id);
             Response.Write("   " + my_id);
-            cnn.Close();
         }
 
         /// <summary>
@@ -206,27 +215,28 @@ namespace Staff
               
 
                
-                    SqlConnection cnn;
-                    cnn = new SqlConnection(connetionString);
+                using (SqlConnection cnn = new SqlConnection(connetionString))
+                {
                     cnn.Open();
                     SqlCommand myCommand = new SqlCommand("content_manager_filter_content", cnn);
 
-                myCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                    myCommand.CommandType = System.Data.CommandType.StoredProcedure;
 
                     myCommand.Parameters.Add(new SqlParameter("@content_manager_id", My_ID));
                     myCommand.Parameters.Add(new SqlParameter("@original_content", C_id));
                     myCommand.Parameters.Add(new SqlParameter("@status", Is_Accepted));
 
-               Response.Write(Is_Accepted);
-                using (SqlDataReader reader = myCommand.ExecuteReader())
+                    Response.Write(Is_Accepted);
+                    using (SqlDataReader reader = myCommand.ExecuteReader())
                     {
-                    ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", SuccessMessage, true);
-                   
-                    reader.Close();
+                        ClientScript.RegisterStartupScript(this.GetType(), "SuccessMessage", SuccessMessage, true);
 
+                        reader.Close();
+
+                    }
+
+                    cnn.Close();
                 }
-
-                cnn.Close();
 
                 // Response.Redirect with endResponse true raises ThreadAbortException, which the
                 // catch below intercepts, so the error script is also registered on the success

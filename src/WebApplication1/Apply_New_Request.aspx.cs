@@ -13,18 +13,20 @@ namespace WebApplication1
         protected void button4_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Apply_New_Request", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@information", information.Text));
-            sc.Parameters.Add(new SqlParameter("@contributor_id", contributor_id.Text));
-            sc.Parameters.Add(new SqlParameter("@viewer_id", viewer_id.Text));
-
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Apply_New_Request", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@information", information.Text));
+                sc.Parameters.Add(new SqlParameter("@contributor_id", contributor_id.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

@@ -5,7 +5,6 @@ namespace WebApplication1
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.WebControls.TextBox information;
         protected global::System.Web.UI.WebControls.TextBox contributor_id;
-        protected global::System.Web.UI.WebControls.TextBox viewer_id;
         protected global::System.Web.UI.WebControls.Button button4;
     }
 }

@@ -13,17 +13,19 @@ namespace WebApplication1
         protected void button8_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Create_Ads", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@viewer_id", viewer_id.Text));
-            sc.Parameters.Add(new SqlParameter("@description", description.Text));
-            sc.Parameters.Add(new SqlParameter("@location", location.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Create_Ads", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                sc.Parameters.Add(new SqlParameter("@description", description.Text));
+                sc.Parameters.Add(new SqlParameter("@location", location.Text));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

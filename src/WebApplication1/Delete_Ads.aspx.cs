@@ -14,15 +14,18 @@ namespace WebApplication1
         protected void Delete_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Delete_Ads", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@ad_id", Ad_id.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Delete_Ads", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@ad_id", Ad_id.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

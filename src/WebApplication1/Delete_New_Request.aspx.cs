@@ -14,16 +14,19 @@ namespace WebApplication1
         protected void button5_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Delete_New_Request", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@request_id", request_id.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Delete_New_Request", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@request_id", request_id.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
 
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

@@ -15,18 +15,21 @@ namespace WebApplication1
         protected void Edit_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Edit_Ad", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@Ad_id", Ad_id.Text));
-            sc.Parameters.Add(new SqlParameter("@description", description.Text));
-            sc.Parameters.Add(new SqlParameter("@location", location.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Edit_Ad", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@Ad_id", Ad_id.Text));
+                sc.Parameters.Add(new SqlParameter("@description", description.Text));
+                sc.Parameters.Add(new SqlParameter("@location", location.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
 
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

@@ -14,20 +14,22 @@ namespace WebApplication1
         protected void Edit2_Click(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Edit_Comment", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@comment_text", comment_text.Text));
-            sc.Parameters.Add(new SqlParameter("@viewer_id", viewer_id.Text));
-            sc.Parameters.Add(new SqlParameter("@original_content_id", original_content_id.Text));
-            sc.Parameters.Add(new SqlParameter("@last_written_time", last_written_time.Text));
-            sc.Parameters.Add(new SqlParameter("@updated_written_time", updated_written_time.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Edit_Comment", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@comment_text", comment_text.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                sc.Parameters.Add(new SqlParameter("@original_content_id", original_content_id.Text));
+                sc.Parameters.Add(new SqlParameter("@last_written_time", last_written_time.Text));
+                sc.Parameters.Add(new SqlParameter("@updated_written_time", updated_written_time.Text));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
 
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

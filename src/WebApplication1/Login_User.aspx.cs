@@ -35,7 +35,8 @@ namespace WebApplication1
         }
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            // the lists keep their items across postbacks in view state
+            if (IsPostBack) return;
 
             SqlConnection con = new SqlConnection(connectionString);
             con.Open();

@@ -13,17 +13,19 @@ namespace WebApplication1
         protected void button7_Click1(object sender, EventArgs e)
         {
             string connectionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-            SqlConnection con = new SqlConnection(connectionString);
-            con.Open();
-            SqlCommand sc = new SqlCommand("Rating_Original_Content", con);
-            sc.CommandType = System.Data.CommandType.StoredProcedure;
-            sc.Parameters.Add(new SqlParameter("@orignal_content_id", original_content_id.Text));
-            sc.Parameters.Add(new SqlParameter("@rating_value", rating_value.Text));
-            sc.Parameters.Add(new SqlParameter("@viewer_id", viewer_id.Text));
-            using (SqlDataReader reader = sc.ExecuteReader())
+            using (SqlConnection con = new SqlConnection(connectionString))
             {
+                con.Open();
+                SqlCommand sc = new SqlCommand("Rating_Original_Content", con);
+                sc.CommandType = System.Data.CommandType.StoredProcedure;
+                sc.Parameters.Add(new SqlParameter("@orignal_content_id", original_content_id.Text));
+                sc.Parameters.Add(new SqlParameter("@rating_value", rating_value.Text));
+                sc.Parameters.Add(new SqlParameter("@viewer_id", Session["ID"]));
+                using (SqlDataReader reader = sc.ExecuteReader())
+                {
+                }
+                con.Close();
             }
-            con.Close();
         }
     }
 }

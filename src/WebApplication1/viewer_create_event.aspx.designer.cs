@@ -7,7 +7,6 @@ namespace WebApplication1
         protected global::System.Web.UI.WebControls.TextBox event_date_time;
         protected global::System.Web.UI.WebControls.TextBox description;
         protected global::System.Web.UI.WebControls.TextBox entartainer;
-        protected global::System.Web.UI.WebControls.TextBox viewer_id;
         protected global::System.Web.UI.WebControls.TextBox location;
         protected global::System.Web.UI.WebControls.Button button2;
     }
