@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Staff/Review2.aspx.cs" Inherits="Staff.Testtttt" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Staff/ReviewContent1.aspx.cs" Inherits="Staff.Testtttt" %>
 
 <!DOCTYPE html>
 

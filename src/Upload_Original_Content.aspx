@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WebApplication1/Login_User.aspx.cs" Inherits="WebApplication1.Upload_Original_Content" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WebApplication1/Upload_Original_Content.aspx.cs" Inherits="WebApplication1.Upload_Original_Content" %>
 
 <!DOCTYPE html>
 

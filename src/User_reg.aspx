@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Contributor_Register.aspx.cs" Inherits="User_reg" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="User_reg.aspx.cs" Inherits="User_reg" %>
 
 <!DOCTYPE html>
 
