@@ -55,20 +55,20 @@ public partial class Receive_New_Requests : System.Web.UI.Page
                     {
                         // This opens a second connection for each row, because the reader still
                         // holds the first one.
-                        string viewer_id = getName(reader.GetValue(i + 4) + "");
+                        string viewer_name = getName(reader.GetValue(i + 4) + "");
 
                         TableRow row1 = new TableRow();
                         TableCell cell1 = new TableCell(); cell1.Text = HttpUtility.HtmlEncode(reader.GetValue(i + 3) + "   "); row1.Cells.Add(cell1);
-                        TableCell cell22 = new TableCell(); cell22.Text = HttpUtility.HtmlEncode(viewer_id + "   "); row1.Cells.Add(cell22);
+                        TableCell cell22 = new TableCell(); cell22.Text = HttpUtility.HtmlEncode(viewer_name + "   "); row1.Cells.Add(cell22);
                         table1.Rows.Add(row1);
                         // i / 8 is 0 on every pass, so each request is inserted at the top. The
                         // list ends up in reverse read order, with the request id as the value
                         // that the buttons send.
-                        if (!IsPostBack) drop.Items.Insert(i / 8, new ListItem(reader.GetValue(i + 3) + "- from Viewer: " + viewer_id, reader.GetValue(i) + ""));
+                        if (!IsPostBack) drop.Items.Insert(i / 8, new ListItem(reader.GetValue(i + 3) + "- from Viewer: " + viewer_name, reader.GetValue(i) + ""));
 
                         // res only records whether any row was read. It decides the status text
                         // below.
-                        res = res + "Information: " + reader.GetValue(i + 3) + "Viewer: " + viewer_id + " " + Environment.NewLine;
+                        res = res + "Information: " + reader.GetValue(i + 3) + "Viewer: " + viewer_name + " " + Environment.NewLine;
 
 
                     }
@@ -88,9 +88,9 @@ public partial class Receive_New_Requests : System.Web.UI.Page
 
         // This fills the content-type, category and subcategory lists after the requests, on the
         // first load.
-        if (!IsPostBack) Load(sender, e);
+        if (!IsPostBack) LoadLists(sender, e);
     }
-    private void Load(object sender, EventArgs e)
+    private void LoadLists(object sender, EventArgs e)
     {
         SqlConnection con = new SqlConnection(connectionString);
         con.Open();

@@ -28,9 +28,9 @@ public partial class Show_Notification : System.Web.UI.Page
                 TableCell tableCell = new TableCell();
                 tableCell.Text = "Sent at";
                 tableRow.Cells.Add(tableCell);
-                TableCell tableCel2 = new TableCell();
-                tableCel2.Text = "Information";
-                tableRow.Cells.Add(tableCel2);
+                TableCell tableCell2 = new TableCell();
+                tableCell2.Text = "Information";
+                tableRow.Cells.Add(tableCell2);
 
                 TableRow tableRow2 = new TableRow();
                 TableCell tableCell3 = new TableCell();

@@ -56,7 +56,7 @@ namespace Staff
             con.Close();
         }
 
-        public void fill1()
+        public void fill()
         {
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
@@ -115,7 +115,7 @@ namespace Staff
         {
             if(!IsPostBack)
             {
-                fill1();
+                fill();
             }
 
             SqlConnection con = new SqlConnection(connetionString);
@@ -163,7 +163,7 @@ namespace Staff
 
         public int getID(String Email)
         {
-            int My_ID = -1;
+            int User_ID = -1;
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
             SqlCommand cmd;
@@ -175,13 +175,13 @@ namespace Staff
             {
                 while (reader.Read())
                 {
-                    My_ID = Convert.ToInt32(reader.GetValue(0));
+                    User_ID = Convert.ToInt32(reader.GetValue(0));
                 }
 
                 reader.Close();
             }
             con.Close();
-            return My_ID;
+            return User_ID;
         }
 
         public void Submit(Object sender, EventArgs args)
@@ -189,13 +189,13 @@ namespace Staff
             try
             {
                 Request_ID = Convert.ToInt32(ViewState["Request_ID"]);
-                int Staff_ID = getID(Contributers.SelectedValue);
+                int Contributor_ID = getID(Contributers.SelectedValue);
                 using (SqlConnection con = new SqlConnection(connetionString))
                 {
                     con.Open();
                     SqlCommand cmd = new SqlCommand("Assign_Contributor_Request", con);
                     cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add(new SqlParameter("@contributor_id", Staff_ID));
+                    cmd.Parameters.Add(new SqlParameter("@contributor_id", Contributor_ID));
                     cmd.Parameters.Add(new SqlParameter("@new_request_id", Request_ID));
 
                     using (SqlDataReader reader = cmd.ExecuteReader())

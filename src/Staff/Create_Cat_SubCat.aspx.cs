@@ -58,8 +58,8 @@ namespace Staff
             {
 
 
-                string A = Cat.Text;
-                string B = SubCat.Text;
+                string CategoryName = Cat.Text;
+                string SubcategoryName = SubCat.Text;
 
                 using (SqlConnection con = new SqlConnection(connetionString))
                 {
@@ -70,10 +70,10 @@ namespace Staff
                     StaffCategory.CommandType = CommandType.StoredProcedure;
                     StaffSubcategory.CommandType = CommandType.StoredProcedure;
 
-                    StaffCategory.Parameters.Add(new SqlParameter("@category_name", A));
+                    StaffCategory.Parameters.Add(new SqlParameter("@category_name", CategoryName));
 
-                    StaffSubcategory.Parameters.Add(new SqlParameter("@category_name", A));
-                    StaffSubcategory.Parameters.Add(new SqlParameter("@subcategory_name", B));
+                    StaffSubcategory.Parameters.Add(new SqlParameter("@category_name", CategoryName));
+                    StaffSubcategory.Parameters.Add(new SqlParameter("@subcategory_name", SubcategoryName));
 
                     using (SqlDataReader cate = StaffCategory.ExecuteReader())
                     {

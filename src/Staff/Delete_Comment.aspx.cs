@@ -345,13 +345,13 @@ namespace Staff
                 Deletecomment.Parameters.Add(new SqlParameter("@original_content_id", content_id));
                 Deletecomment.Parameters.Add(new SqlParameter("@Text", Comment_Date.SelectedValue));
 
-                using (SqlDataReader insert = Deletecomment.ExecuteReader())
+                using (SqlDataReader reader = Deletecomment.ExecuteReader())
                 {
 
                     ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", SuccessMessage, true);
 
                     Deletecomment.Dispose();
-                    insert.Close();
+                    reader.Close();
 
 
 

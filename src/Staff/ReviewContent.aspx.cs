@@ -20,7 +20,7 @@ namespace Staff
         protected void Page_Load(object sender, EventArgs e)
         {
             Response.Write(HttpUtility.HtmlEncode(Session["Cont"]+"   "));
-            String C_ID = "" + Session["Cont"];
+            String C_Email = "" + Session["Cont"];
 
             if (!IsPostBack)
             {
@@ -37,7 +37,7 @@ namespace Staff
             String query;
             query = "select u.email,con.* from (((Content con inner join to_be_reviewed r on r.ID=con.ID ) inner join Contributor c  on con.contributer_id=c.ID) inner join [User] u on c.ID=u.ID) where u.email=@email";
             cmd = new SqlCommand(query, con);
-            cmd.Parameters.Add(new SqlParameter("@email", C_ID));
+            cmd.Parameters.Add(new SqlParameter("@email", C_Email));
             using (SqlDataReader reader = cmd.ExecuteReader())
             {
                 TableRow tr = new TableRow();

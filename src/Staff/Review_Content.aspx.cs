@@ -109,13 +109,13 @@ namespace Staff
             Updating.Parameters.Add(new SqlParameter("@status", status));
 
 
-            using (SqlDataReader insert = Updating.ExecuteReader())
+            using (SqlDataReader reader = Updating.ExecuteReader())
             {
 
                 ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", SuccessMessage, true);
 
 
-                insert.Close();
+                reader.Close();
 
 
 

@@ -165,35 +165,35 @@ namespace Staff
             // The drop-down holds the DateTime's display text, so parsing relies on the server
             // culture round-tripping its own format; seconds may be lost, hence the one-minute
             // window below.
-            DateTime content = Convert.ToDateTime(UploadedAt.SelectedValue);
+            DateTime uploaded = Convert.ToDateTime(UploadedAt.SelectedValue);
             cnn.Open();
             // Matches by contributor and a one-minute upload window rather than an exact
             // timestamp. Example: a pick of 10:05 matches anything from 10:05:00 to 10:06:00
             // inclusive.
-            string verfiy = "select c.ID from Content c inner join [User] u on u.ID=c.contributer_id where u.email= @email and uploaded_at between @uploaded and dateadd(minute,1,@uploaded)";
+            string verify = "select c.ID from Content c inner join [User] u on u.ID=c.contributer_id where u.email= @email and uploaded_at between @uploaded and dateadd(minute,1,@uploaded)";
             SqlCommand myCommand2;
-            myCommand2 = new SqlCommand(verfiy, cnn);
+            myCommand2 = new SqlCommand(verify, cnn);
             myCommand2.Parameters.AddWithValue("@email", email);
-            myCommand2.Parameters.AddWithValue("@uploaded", content);
+            myCommand2.Parameters.AddWithValue("@uploaded", uploaded);
             // Stays -1 when nothing matches, and then no review is recorded; with several matches
             // the last row read wins.
-            int my_id = -1;
+            int content_id = -1;
             using (SqlDataReader reader = myCommand2.ExecuteReader()) {
                 while (reader.Read())
                 {
                  
-                        my_id = Convert.ToInt32(reader.GetValue(0));
+                        content_id = Convert.ToInt32(reader.GetValue(0));
 
                     
 
                 }
             }
             cnn.Close();
-            if (my_id == -1)
+            if (content_id == -1)
                 ClientScript.RegisterStartupScript(this.GetType(), "Error", ErrorMessage, true);
             else
-                addReview(my_id);
-            Response.Write("   " + my_id);
+                addReview(content_id);
+            Response.Write("   " + content_id);
         }
 
         /// <summary>
