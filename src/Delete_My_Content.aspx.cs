@@ -21,14 +21,12 @@ using System.Data.SqlClient;
         con.Open();
         SqlCommand cmd = new SqlCommand("Select * from Content where contributer_id=@id", con);
         cmd.Parameters.AddWithValue("@id", Session["ID"]);
-        int FieldCount=-1;
         using (SqlDataReader rdr = cmd.ExecuteReader())
         {
             try
             {
                 while (rdr.Read())
                 {
-                    FieldCount = rdr.FieldCount;
                     for (int i=0; i < rdr.FieldCount; i+=7)
                     {
 
@@ -37,7 +35,7 @@ using System.Data.SqlClient;
                 }
                 rdr.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Execution.Text = "An Error has Occured";
             }

@@ -102,7 +102,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
             {
                 // The query returns one column, so i is always 0. Each type is inserted at the
                 // top, in reverse read order.
-                ContentType.Items.Insert(i, new ListItem((string)result.GetValue(i), (string)result.GetValue(i) + ""));
+                ContentType.Items.Insert(i, new ListItem((string)result.GetValue(i), (string)result.GetValue(i)));
             }
         }
         result.Close();
@@ -118,7 +118,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
             {
                 // Items are inserted at index 1, so they stay below the blank entry but in reverse
                 // read order.
-                category_id.Items.Insert(i + 1, new ListItem((string)result.GetValue(i), (string)result.GetValue(i) + ""));
+                category_id.Items.Insert(i + 1, new ListItem((string)result.GetValue(i), (string)result.GetValue(i)));
             }
         }
         result.Close();
@@ -132,7 +132,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
             {
                 // This assumes Sub_Category has two columns. The item shows both columns, and its
                 // value is the second one, which is sent as @subcategory_name.
-                subcategory_name.Items.Insert(i + 1, new ListItem((string)result.GetValue(i) + " - " + (string)result.GetValue(i + 1), (string)result.GetValue(i + 1) + ""));
+                subcategory_name.Items.Insert(i + 1, new ListItem(result.GetValue(i) + " - " + result.GetValue(i + 1), (string)result.GetValue(i + 1)));
             }
         }
         result.Close();
@@ -182,7 +182,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
         // A failed call shows the same text as zero affected rows, so the two cases can't be told
         // apart here.
         try { int res = command.ExecuteNonQuery(); Execution2.Text = res > 0 ? "Success" : "Could not Accept"; }
-        catch (Exception ex)
+        catch (Exception)
         {
             Execution2.Text = "Could not Accept";
         }
@@ -201,7 +201,7 @@ public partial class Receive_New_Requests : System.Web.UI.Page
 
 
         try { int res = command.ExecuteNonQuery(); Execution2.Text = res > 0 ? "Success" : "Could not Reject"; }
-        catch (Exception ex)
+        catch (Exception)
         {
             Execution2.Text = "Could not Reject";
         }

@@ -173,7 +173,7 @@ public partial class Show_Notification : System.Web.UI.Page
                             newRow.Cells.Add(cell6);
                             newRow.Cells.Add(cell7);
                             table2.Rows.Add(newRow);
-                            DropEvents.Items.Insert((i) / 7, new ListItem("Description: " + reader.GetValue(i + 2) + " - Location: " + reader.GetValue(i + 3) + " - City: " + reader.GetValue(i + 4) + " - Time: " + reader.GetValue(i + 5) + " - Entertainer: " + reader.GetValue(i + 6), reader.GetValue(i + 1) + ""));
+                            DropEvents.Items.Insert(i / 7, new ListItem("Description: " + reader.GetValue(i + 2) + " - Location: " + reader.GetValue(i + 3) + " - City: " + reader.GetValue(i + 4) + " - Time: " + reader.GetValue(i + 5) + " - Entertainer: " + reader.GetValue(i + 6), reader.GetValue(i + 1) + ""));
 
                         }
                     }
@@ -237,9 +237,7 @@ public partial class Show_Notification : System.Web.UI.Page
                     }
                 }
             }
-            string t = valid ? " " : "There are no images";
-            string u = valid2 ? " " : " - There are no Videos";
-            EventsExecution.Text = t + u;
+            EventsExecution.Text = (valid ? " " : "There are no images") + (valid2 ? " " : " - There are no Videos");
         }
         catch (Exception ex)
         {

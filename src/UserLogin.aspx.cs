@@ -26,12 +26,11 @@ public partial class Login_User : System.Web.UI.Page
         cmd.Parameters.Add(new SqlParameter("@email", Email));
         cmd.Parameters.Add(new SqlParameter("@password", Password));
         cmd.Parameters.Add("@user_id", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
-        int Id = 0;
         using (var result = cmd.ExecuteReader())
         {
         }
         // output parameters are set once the reader is closed
-        Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
+        int Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
         Session["ID"] = Id;
         Response.Write(Session["ID"]);
         conn2.Close();

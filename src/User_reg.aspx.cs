@@ -129,13 +129,12 @@ public partial class User_reg : System.Web.UI.Page
 
         }
         cmd.Parameters.Add("@user_id", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
-        int Id = 0;
         conn2.Open();
         using (var result = cmd.ExecuteReader())
         {
         }
         // output parameters are set once the reader is closed
-        Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
+        int Id = Convert.ToInt32(cmd.Parameters["@user_id"].Value);
 
             Session["ID"] = Id;
 

@@ -7,8 +7,6 @@ using System.Data.SqlClient;
 public partial class original : System.Web.UI.Page
 
 {
-    object txtSearch;
-
     protected void Page_Load(object sender, EventArgs e)
     {
 

@@ -51,12 +51,11 @@ public partial class home : System.Web.UI.Page
         cmd.Parameters.Add(new SqlParameter("@user_id", Session["ID"]));
         cmd.Parameters.Add("@work", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
         conn2.Open();
-        int Worktype;
         using (var result = cmd.ExecuteReader())
         {
         }
         // output parameters are set once the reader is closed
-        Worktype = Convert.ToInt32(cmd.Parameters["@work"].Value);
+        int Worktype = Convert.ToInt32(cmd.Parameters["@work"].Value);
         conn2.Close();
         if (Worktype == 3)
         {

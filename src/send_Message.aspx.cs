@@ -68,15 +68,12 @@ public partial class send_Message : System.Web.UI.Page
         // Name parts are joined with spaces. If any part is NULL, the name shows as empty under
         // SQL Server's default null handling.
         SqlCommand command_viewers = new SqlCommand("select Viewer.ID, email, first_name +' ' +middle_name+' '+last_name as name from [user] inner join Viewer  on [user].id=Viewer.id", con);
-        int size = -1;
         using (SqlDataReader reader = command_viewers.ExecuteReader())
         {
             try
             {
                 while (reader.Read())
                 {
-                    size = reader.FieldCount;
-
                     // The query has 3 columns and the step is 7, so each row gets one pass with i
                     // = 0. Each viewer is inserted at the top, giving reverse read order.
                     for (int i = 0; i < reader.FieldCount; i += 7)
@@ -88,7 +85,7 @@ public partial class send_Message : System.Web.UI.Page
                 }
                 reader.Close();
             }
-            catch (Exception exp)
+            catch (Exception)
             {
                 Execution.Text = "An Error Occured";
             }

@@ -16,9 +16,6 @@ namespace Staff
         private string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         private String SuccessMessage = "window.onload=function(){ alert('Request Chosen successfuly');}";
         private String ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
-        private int My_ID;
-        private String Chosen_Viewer_Email;
-        private String Chosen_Request_Info;
         private int Request_ID;
 
         public void getRequest()
@@ -208,7 +205,7 @@ namespace Staff
                 }
                 Response.Redirect("Contributers_Requests.aspx");
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "Error", ErrorMessage, true);
             }
@@ -246,10 +243,6 @@ namespace Staff
 
         public void Select_Request(Object sender, EventArgs args)
         {
-            Chosen_Viewer_Email = Viewer_Email.SelectedValue;
-            Chosen_Request_Info = Info.SelectedValue;
-
-
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
 

@@ -15,7 +15,6 @@ namespace Staff
     public partial class CreateType : System.Web.UI.Page
     {
         private string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-        private int My_ID;
         private String SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         private String ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
 
@@ -24,8 +23,6 @@ namespace Staff
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
 
-
-            String info = "";
 
             SqlCommand cmd;
             String query;
@@ -42,7 +39,6 @@ namespace Staff
 
                 while (reader.Read())
                 {
-                    info = info + "Content ID: " + reader.GetValue(0) + "  ";
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
                         TableRow tRow = new TableRow();
@@ -82,7 +78,7 @@ namespace Staff
                 }
                 Response.Redirect("CreateType.aspx");
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "Error", this.ErrorMessage, true);
             }

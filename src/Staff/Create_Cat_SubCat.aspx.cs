@@ -9,7 +9,6 @@ namespace Staff
 {
     public partial class CreateCat_SubCat : System.Web.UI.Page
     {
-        int My_ID;
         string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
@@ -19,7 +18,6 @@ namespace Staff
             connection.Open();
             SqlCommand read1;
             string read_cmd1;
-            string Content = "";
             read_cmd1 = "select * from Sub_Category";
             read1 = new SqlCommand(read_cmd1, connection);
             using (SqlDataReader readerr = read1.ExecuteReader())
@@ -35,7 +33,6 @@ namespace Staff
                 typeTable.Rows.Add(Table_r);
                 while (readerr.Read())
                 {
-                    Content += "Content ID: " + readerr.GetValue(0) + "  ";
                     TableRow Row = new TableRow();
                     for (int i = 0; i < readerr.FieldCount; i++)
                     {
@@ -93,7 +90,7 @@ namespace Staff
                     con.Close();
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "ErrorMessage", ErrorMessage, true);
             }

@@ -10,15 +10,11 @@ namespace Staff
 {
     public partial class Delete_Comment : System.Web.UI.Page
     {
-        int My_ID;
         String connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-        string Comment = "";
         string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
         string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
         protected void Page_Load(object sender, EventArgs e)
         {
-
-            connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
 
             if (!IsPostBack)
 
@@ -27,7 +23,6 @@ namespace Staff
                 connection.Open();
                 SqlCommand read1;
                 string read_cmd1;
-                string Content = "";
                 read_cmd1 = "select distinct u.email from Contributor co inner join Content c on c.contributer_id=co.ID inner join [User] u on u.ID=co.ID";
                 read1 = new SqlCommand(read_cmd1, connection);
                 using (SqlDataReader readerr = read1.ExecuteReader())
@@ -77,7 +72,7 @@ namespace Staff
                 }
                 connection.Close();
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
 
@@ -114,7 +109,7 @@ namespace Staff
                 Response.Write("." + HttpUtility.HtmlEncode(Contributer_Email.SelectedValue) + ".");
 
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
 
@@ -166,7 +161,7 @@ namespace Staff
 
 
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
 
@@ -179,7 +174,6 @@ namespace Staff
 
             ClientScript.RegisterStartupScript(GetType(), "SuccessMessage", SuccessMessage, true);
 
-            Comment = Comment_Date.SelectedValue;
 
 
 
@@ -212,7 +206,7 @@ namespace Staff
                 }
                 connection.Close();
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
 
@@ -244,7 +238,7 @@ namespace Staff
                 connection.Close();
             }
 
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
             }
@@ -278,7 +272,7 @@ namespace Staff
                 }
                 connection.Close();
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
             }
@@ -311,7 +305,7 @@ namespace Staff
                 }
                 connection.Close();
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
 
@@ -324,7 +318,6 @@ namespace Staff
 
             try
             {
-                SqlConnection con=null;
                 int Viewer_id = getViewer(Comment_Viewer.SelectedValue);
                 int content_id = getContent(Contributer_Email.SelectedValue, Content_Date.SelectedValue);
                 string date = getDate(Comment_Date.SelectedValue, Viewer_id);
@@ -334,7 +327,7 @@ namespace Staff
                     return;
                 }
 
-                con = new SqlConnection(connetionString);
+                SqlConnection con = new SqlConnection(connetionString);
                 con.Open();
                 SqlCommand Deletecomment = new SqlCommand("Delete_CommentText", con);
 
@@ -358,7 +351,7 @@ namespace Staff
                 }
                 con.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(GetType(), "Error", ErrorMessage, true);
             }

@@ -21,7 +21,7 @@ namespace Staff
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
 
-            My_ID = Convert.ToInt32((Session["ID"]));
+            My_ID = Convert.ToInt32(Session["ID"]);
             string query;
             SqlCommand cmd;
             query = "select * from Staff S inner join [User] U on S.ID=U.ID where S.ID=" + My_ID;
@@ -81,17 +81,13 @@ namespace Staff
         {
             try
             {
-                My_ID = Convert.ToInt32((Session["ID"]));
+                My_ID = Convert.ToInt32(Session["ID"]);
                 using (SqlConnection con = new SqlConnection(connetionString))
                 {
                     con.Open();
                     SqlCommand cmd = new SqlCommand("Show_Notification", con);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new SqlParameter("@user_id", My_ID));
-
-                    String info = "";
-
-
 
                     using (SqlDataReader reader = cmd.ExecuteReader())
                     {
@@ -142,12 +138,11 @@ namespace Staff
                         reader.Close();
 
                     }
-                    info = "these are your notifications!";
-                    label.InnerText = info;
+                    label.InnerText = "these are your notifications!";
                     con.Close();
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 label.InnerText = "please press again there has been an error";
             }
@@ -159,9 +154,6 @@ namespace Staff
 
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
-
-
-            String info = "";
 
 
             SqlCommand cmd = new SqlCommand("Most_Requested_Content", con);
@@ -180,13 +172,11 @@ namespace Staff
 
                 while (reader.Read())
                 {
-                    info = info + "Content ID: " + reader.GetValue(0) + " Requests Count:" + reader.GetValue(1) + "  ";
                     for (int i = 0; i < reader.FieldCount; i = i + 2)
                     {
                         TableRow tRow = new TableRow();
                         TableCell tr3 = new TableCell();
                         TableCell tr4 = new TableCell();
-                        TableCell tr5 = new TableCell();
 
 
                         tr3.Text = "" + reader.GetValue(0);
@@ -211,12 +201,10 @@ namespace Staff
         public void WorkingPlaceCategoryRelation(Object sender, EventArgs args)
         {
 
-            My_ID = Convert.ToInt32((Session["ID"]));
+            My_ID = Convert.ToInt32(Session["ID"]);
             SqlConnection con = new SqlConnection(connetionString);
             con.Open();
 
-
-            String info = " ";
 
             SqlCommand cmd = new SqlCommand("Workingplace_Category_Relation", con);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -236,7 +224,6 @@ namespace Staff
 
                 while (reader.Read())
                 {
-                    info = info + "WorkingPlace: " + reader.GetValue(0) + " Category Type:" + reader.GetValue(1) + " Count Requests: " + reader.GetValue(2) + "  ";
                     for (int i = 0; i < reader.FieldCount; i = i + 3)
                     {
                         TableRow tRow = new TableRow();

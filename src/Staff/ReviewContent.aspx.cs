@@ -31,8 +31,6 @@ namespace Staff
             con.Open();
 
 
-            String info = "";
-
             SqlCommand cmd;
             String query;
             query = "select u.email,con.* from (((Content con inner join to_be_reviewed r on r.ID=con.ID ) inner join Contributor c  on con.contributer_id=c.ID) inner join [User] u on c.ID=u.ID) where u.email=@email";
@@ -161,8 +159,7 @@ namespace Staff
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "Success", SuccessMessage, true);
                 My_ID =Convert.ToInt32( Session["ID"]);
-                bool status = (AorR.SelectedValue.Equals("Accept"))? true : false ;
-                int original_content = C_id;
+                bool status = AorR.SelectedValue.Equals("Accept");
                 SqlConnection con = new SqlConnection(connetionString);
                 con.Open();
                 SqlCommand cmd = new SqlCommand("reviewer_filter_content", con);
@@ -184,7 +181,7 @@ namespace Staff
                 con.Close();
                 Response.Redirect("ReviewContent1.aspx");
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "Error", this.ErrorMessage, true);
             }

@@ -10,10 +10,7 @@ namespace Staff
 {
     public partial class Testtttt : System.Web.UI.Page
     {
-        int My_ID;
         string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-        string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
-        string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -33,7 +30,6 @@ namespace Staff
             connection.Open();
             SqlCommand read1;
             string read_cmd1;
-            string Content = "";
             read_cmd1 = "select distinct u.email, u.first_name,u.middle_name,u.last_name from(((Content con inner join to_be_reviewed r on r.ID = con.ID) inner join Contributor c  on con.contributer_id = c.ID) inner join[User] u on c.ID = u.ID)";
             read1 = new SqlCommand(read_cmd1, connection);
             using (SqlDataReader readerr = read1.ExecuteReader())
@@ -56,15 +52,9 @@ namespace Staff
                 ContributersTable.Rows.Add(Table_r);
                 while (readerr.Read())
                 {
-                    Content += "Content ID: " + readerr.GetValue(0) + "  ";
                     TableRow Row = new TableRow();
-                    string s = "";
                     for (int i = 0; i < readerr.FieldCount; i++)
                     {
-                        if (i != 0)
-                        {
-                            s += "" + readerr.GetValue(i);
-                        }
                         TableCell Cell = new TableCell();
                         Cell.Text = HttpUtility.HtmlEncode(readerr.GetValue(i) + " ");
                         Row.Cells.Add(Cell);
@@ -86,7 +76,6 @@ namespace Staff
             connection.Open();
             SqlCommand read1;
             string read_cmd1;
-            string Content = "";
             read_cmd1 = "select distinct u.email, u.first_name,u.middle_name,u.last_name from(((Content con inner join to_be_reviewed r on r.ID = con.ID) inner join Contributor c  on con.contributer_id = c.ID) inner join[User] u on c.ID = u.ID)";
             read1 = new SqlCommand(read_cmd1, connection);
             using (SqlDataReader readerr = read1.ExecuteReader())
@@ -121,7 +110,7 @@ namespace Staff
 
         public void Choose1(object sender, System.EventArgs args)
         {
-            Session["Cont"] = DDL.SelectedValue.ToString();
+            Session["Cont"] = DDL.SelectedValue;
             Response.Write(HttpUtility.HtmlEncode(Session["Cont"] + ""));
 
             Response.Redirect("ReviewCont.aspx");

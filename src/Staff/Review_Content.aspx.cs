@@ -33,7 +33,6 @@ namespace Staff
 
             SqlCommand read1;
             string read_cmd1;
-            string Content = "";
             read_cmd1 = "select * from to_be_reviewed t inner Join Content c on t.ID=c.ID";
             read1 = new SqlCommand(read_cmd1, connection);
             using (SqlDataReader readerr = read1.ExecuteReader())
@@ -65,7 +64,6 @@ namespace Staff
                 ContentsTable.Rows.Add(Table_r);
                 while (readerr.Read())
                 {
-                    Content += "Content ID: " + readerr.GetValue(0) + "  ";
                     TableRow Row = new TableRow();
                     for (int i = 1; i < readerr.FieldCount; i++)
                     {
@@ -91,7 +89,7 @@ namespace Staff
 
         My_ID = Convert.ToInt32(Session["ID"]);
 
-        bool status = DDL2.SelectedValue.Equals("Accept")?true:false;
+        bool status = DDL2.SelectedValue.Equals("Accept");
 
         try
         {

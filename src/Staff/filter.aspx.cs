@@ -11,13 +11,7 @@ namespace Staff
 	{
         
 
-		/// <summary>
-		/// Never assigned in this class.
-		/// </summary>
-		int My_ID;
 		string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
-		string SuccessMessage = "window.onload=function(){ alert('Added Successfully! please refresh the page');}";
-		string ErrorMessage = "window.onload=function(){ alert('Try again please!');}";
 
 		/// <summary>
 		/// The contributor table has no view state, so it is rebuilt on every request, postbacks
@@ -134,7 +128,7 @@ namespace Staff
 		/// </summary>
 		public void Choose1(object sender, EventArgs args)
 		{
-			Session["Cont"] = DDL.SelectedValue.ToString();
+			Session["Cont"] = DDL.SelectedValue;
 			Response.Write(HttpUtility.HtmlEncode(Session["Cont"] + ""));
 			// Redirect ends the response, so the text written just above is never shown.
 			Response.Redirect("filterCont.aspx");

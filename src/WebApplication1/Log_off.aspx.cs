@@ -8,7 +8,6 @@ namespace WebApplication1
 
     public partial class Log_off : System.Web.UI.Page
     {
-        string connetionString = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
         protected void ButtonClicked(Object sender, EventArgs e)
         {
             Session["ID"] = null;

@@ -69,7 +69,7 @@ namespace WebApplication1
             {
                 for (int i = 0; i < reader2.FieldCount; i = i + 2)
                 {
-                    subcategory_name.Items.Insert(i + 1, new ListItem((string)reader2.GetValue(i) + " - " + (string)reader2.GetValue(i + 1), (string)reader2.GetValue(i + 1)));
+                    subcategory_name.Items.Insert(i + 1, new ListItem(reader2.GetValue(i) + " - " + reader2.GetValue(i + 1), (string)reader2.GetValue(i + 1)));
 
                 }
             }
